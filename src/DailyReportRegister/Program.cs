@@ -28,7 +28,7 @@ namespace DailyReportRegister
         {
             try
             {
-                var dirPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\" + Globals.InitFileName;
+                var dirPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), Globals.InitFileName);
                 Globals.InitParam = new InitializingInfo(dirPath);
                 Globals.InitParam.Read();
                 Globals.Accessor = new Accessor(Globals.InitParam);

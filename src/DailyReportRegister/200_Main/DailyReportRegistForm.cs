@@ -9,7 +9,6 @@ using System.Linq;
 using CommonControlsLib.Controls;
 using CommonProcessLib.Control.ControlData;
 
-using CommonClassLib.Types.Exception;
 using CommonProcessLib.Types;
 using DailyReportRegister.Data;
 using CommonProcessLib.Process;
@@ -18,7 +17,6 @@ using CommonProcessLib.CustomControl.DataGridViewMaskedTextBox;
 
 using DailyReportRegister.Control;
 using DailyReportRegister.Action.Entry;
-using CommonClassLib.Expansion;
 using CommonClassLib.Types.Db;
 using CommonClassLib.Types.Db.DataAccess;
 

@@ -9,7 +9,6 @@ using CommonClassLib.Types.Db.Tables.PostgreSQL;
 using CommonClassLib.Accessor.Db.Tables.PostgreSQL;
 using DailyReportRegister.Check;
 using CommonProcessLib.Process;
-using CommonClassLib.Constant;
 
 namespace DailyReportRegister.Action.Entry
 {
