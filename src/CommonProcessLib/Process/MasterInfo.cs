@@ -36,9 +36,10 @@ namespace CommonProcessLib.Process
             return Query.Select<作業マスターTableDataSetType>("SELECT * FROM 作業マスター WHERE 工程ID = @p0 ORDER BY 作業ID", productionID);
         }
 
+        /// <summary>作業を取得する（無ければ判定区分の無い空の行）</summary>
         public static 作業マスターTableDataSetType GetData(int productionID, int workID)
         {
-            return Query.SelectOne<作業マスターTableDataSetType>(SELECT_BY_KEY, productionID, workID);
+            return Query.SelectOne<作業マスターTableDataSetType>(SELECT_BY_KEY, productionID, workID) ?? new 作業マスターTableDataSetType();
         }
 
         public static 作業マスターTableDataSetType GetData2(int productionID, int workID)

@@ -210,16 +210,16 @@ namespace DailyReportRegister
         private System.Windows.Forms.Label lblWorkIndicationNoValue;
         private System.Windows.Forms.Label lblPeriod;
         private System.Windows.Forms.Label lblPeriodValue;
-        internal System.Windows.Forms.ComboBox drpWorkIndicationNo;
+        private System.Windows.Forms.ComboBox drpWorkIndicationNo;
         private System.Windows.Forms.Label lblRatio;
-        internal System.Windows.Forms.NumericUpDown numRatio;
-        internal System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.NumericUpDown numRatio;
+        private System.Windows.Forms.Button btnAdd;
         private System.Windows.Forms.Button btnRemove;
         private System.Windows.Forms.DataGridView gridItems;
         private System.Windows.Forms.DataGridViewTextBoxColumn colWorkIndicationNo;
         private System.Windows.Forms.DataGridViewTextBoxColumn colRatio;
         private System.Windows.Forms.DataGridViewTextBoxColumn colAllocation;
-        internal System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -28,6 +28,10 @@ namespace CommonProcessLib.Control.DataGridViewControl
         {
             this.target = target;
             this.controlDataList = controlDataList;
+            foreach (DataGridViewComboBoxColumn column in this.target.Columns.OfType<DataGridViewComboBoxColumn>())
+            {
+                column.CellTemplate = new DataGridViewValueComboBoxCell();
+            }
             if (IsKeyDown)
             {
                 this.target.KeyDown += new KeyEventHandler(target_KeyDown);

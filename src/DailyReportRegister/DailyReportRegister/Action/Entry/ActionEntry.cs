@@ -96,7 +96,7 @@ namespace DailyReportRegister.Action.Entry
                             selectDate = selectDate.Date;
                         }
                         //工数マスターを取得する
-                        manDayData = manDayInfo.GetData2(Data.社員ID, selectDate.Date);
+                        manDayData = manDayDatas.Find(item => item.日付.Value == selectDate.Date) ?? manDayInfo.GetData2(Data.社員ID, selectDate.Date);
 
 
 
@@ -624,7 +624,7 @@ namespace DailyReportRegister.Action.Entry
                 {
                     date = target.開始時間.Value.AddDays(-1);
                     data = null;
-                    data = CommonProcessLib.Process.manDayInfo.GetData2(Data.社員ID, date.Date);
+                    data = manDayDatas.Find(item => item.日付.Value == date.Date) ?? CommonProcessLib.Process.manDayInfo.GetData2(Data.社員ID, date.Date);
 
 
                     if (data == null)
