@@ -72,6 +72,35 @@ namespace DailyReportRegister.Tests
         }
 
         [Fact]
+        public void Editing_a_cell_starts_on_its_value_and_a_new_choice_cascades_to_the_next_lists()
+        {
+            TestDb.Reset();
+            var form = new DailyReportRegistForm();
+            form.Show();
+            Application.DoEvents();
+            var grid = TestDb.Field<CustomDataGridView>(form, "gridDatas");
+            TestDb.AddRow(form, 2, 1, 2, null, null, "2026/12/02 12:00", "2026/12/02 13:00", "8");
+            Func<int, ComboBox> edit = column =>
+            {
+                grid.CurrentCell = grid.Rows[0].Cells[column];
+                Application.DoEvents();
+                return grid.EditingControl as ComboBox;
+            };
+
+            Assert.Equal("組立", edit(1).Text);
+            Assert.Equal("製造", edit(0).Text);
+            edit(1);
+            Assert.Equal(new object[] { 2, 1, "配線" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].FormattedValue });
+
+            edit(0).SelectedIndex = 0;
+            edit(1).SelectedIndex = 0;
+            edit(3);
+
+            Assert.Equal(new object[] { 1, 1, null }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
+            Assert.Contains("2026001(本社ビル空調更新)", ((DataGridViewComboBoxCell)grid.Rows[0].Cells[3]).Items.Cast<string>());
+        }
+
+        [Fact]
         public void Delete_marks_and_unmarks_rows_and_keeps_the_stored_ids_for_registration()
         {
             TestDb.Reset();

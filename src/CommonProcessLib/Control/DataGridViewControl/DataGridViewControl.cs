@@ -41,17 +41,13 @@ namespace CommonProcessLib.Control.DataGridViewControl
         /// <summary>行を末尾に追加し、その位置を返す</summary>
         public int Add(object[] addData)
         {
-            int rowIndex = this.target.Rows.Add();
-            this.SetRow(rowIndex, addData);
-            return rowIndex;
+            return this.SetRow(-1, addData);
         }
 
         /// <summary>行を指定位置に追加し、その位置を返す</summary>
         public int Insert(int rowIndex, object[] addData)
         {
-            this.target.Rows.Insert(rowIndex, 1);
-            this.SetRow(rowIndex, addData);
-            return rowIndex;
+            return this.SetRow(rowIndex, addData);
         }
 
         /// <summary>全行のセルの値</summary>
@@ -141,7 +137,32 @@ namespace CommonProcessLib.Control.DataGridViewControl
             }
         }
 
-        private void SetRow(int rowIndex, object[] data)
+        /// <summary>行を追加し（位置が負なら末尾）、一覧と値を入れる</summary>
+        private int SetRow(int rowIndex, object[] data)
+        {
+            // 一覧と値を入れ終わる前に、追加した行が編集を始めないようにする
+            DataGridViewEditMode editMode = this.target.EditMode;
+            this.target.EditMode = DataGridViewEditMode.EditProgrammatically;
+            try
+            {
+                if (rowIndex < 0)
+                {
+                    rowIndex = this.target.Rows.Add();
+                }
+                else
+                {
+                    this.target.Rows.Insert(rowIndex, 1);
+                }
+                this.SetCells(rowIndex, data);
+                return rowIndex;
+            }
+            finally
+            {
+                this.target.EditMode = editMode;
+            }
+        }
+
+        private void SetCells(int rowIndex, object[] data)
         {
             foreach (DataGridViewControlData controlData in this.controlDataList.Where(item => item.IsDefault))
             {

@@ -7,7 +7,7 @@ namespace CommonProcessLib.Control.DataGridViewControl
 {
     /// <summary>
     /// 一覧（DataTable）を持つコンボボックスセル。値（ValueMember）を表示（DisplayMember）に、入力された表示を値に変換し、
-    /// 編集を始めるときは今の値を選んでおく
+    /// 編集を始めるときは今の値を選んでおく。値が変わらないときは CellValueChanged を起こさない（Mono は同じ値でも起こすため）
     /// </summary>
     internal class DataGridViewValueComboBoxCell : DataGridViewComboBoxCell
     {
@@ -31,6 +31,15 @@ namespace CommonProcessLib.Control.DataGridViewControl
                 return this.List[index][this.ValueMember];
             }
             return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        protected override bool SetValue(int rowIndex, object value)
+        {
+            if (object.Equals(this.GetValue(rowIndex), value))
+            {
+                return true;
+            }
+            return base.SetValue(rowIndex, value);
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
