@@ -80,12 +80,13 @@ namespace DailyReportRegister.Tests
             Application.DoEvents();
             var grid = TestDb.Field<CustomDataGridView>(form, "gridDatas");
             TestDb.AddRow(form, 2, 1, 2, null, null, "2026/12/02 12:00", "2026/12/02 13:00", "8");
-            Func<int, ComboBox> edit = column =>
+            Func<int, System.Windows.Forms.Control> editor = column =>
             {
                 grid.CurrentCell = grid.Rows[0].Cells[column];
                 Application.DoEvents();
-                return grid.EditingControl as ComboBox;
+                return grid.EditingControl;
             };
+            Func<int, ComboBox> edit = column => (ComboBox)editor(column);
 
             Assert.Equal("組立", edit(1).Text);
             Assert.Equal("製造", edit(0).Text);
@@ -98,6 +99,12 @@ namespace DailyReportRegister.Tests
 
             Assert.Equal(new object[] { 1, 1, null }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
             Assert.Contains("2026001(本社ビル空調更新)", ((DataGridViewComboBoxCell)grid.Rows[0].Cells[3]).Items.Cast<string>());
+
+            var start = (MaskedTextBox)editor(5);
+            Assert.Equal("0000/00/00 00:00", start.Mask);
+            start.Text = "202612021230";
+            editor(6);
+            Assert.Equal("2026/12/02 12:30", grid.Rows[0].Cells[5].Value);
         }
 
         [Fact]

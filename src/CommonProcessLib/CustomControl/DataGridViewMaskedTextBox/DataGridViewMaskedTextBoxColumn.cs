@@ -34,13 +34,18 @@ namespace CommonProcessLib.CustomControl.DataGridViewMaskedTextBox
             get { return typeof(DataGridViewMaskedTextBoxEditingControl); }
         }
 
+        /// <summary>
+        /// 編集用の MaskedTextBox に列の書式と値を入れる。
+        /// DataGridViewTextBoxCell の処理は編集コントロールを TextBox に置き換えてしまう（Mono）ので呼ばない
+        /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-            DataGridViewMaskedTextBoxEditingControl control = (DataGridViewMaskedTextBoxEditingControl)this.DataGridView.EditingControl;
-            DataGridViewMaskedTextBoxColumn column = this.OwningColumn as DataGridViewMaskedTextBoxColumn;
-            control.Mask = column == null ? string.Empty : column.Mask;
-            control.Text = Convert.ToString(initialFormattedValue);
+            DataGridViewMaskedTextBoxEditingControl control = this.DataGridView.EditingControl as DataGridViewMaskedTextBoxEditingControl;
+            if (control != null)
+            {
+                control.SetMask(this.OwningColumn);
+                control.Text = Convert.ToString(initialFormattedValue);
+            }
         }
     }
 
@@ -93,6 +98,13 @@ namespace CommonProcessLib.CustomControl.DataGridViewMaskedTextBox
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
         {
             return this.EditingControlFormattedValue;
+        }
+
+        /// <summary>列の書式を使う</summary>
+        internal void SetMask(DataGridViewColumn owningColumn)
+        {
+            DataGridViewMaskedTextBoxColumn column = owningColumn as DataGridViewMaskedTextBoxColumn;
+            this.Mask = column == null ? string.Empty : column.Mask;
         }
 
         public void PrepareEditingControlForEdit(bool selectAll)
