@@ -109,6 +109,7 @@ namespace CommonProcessLib.CustomControl.DataGridViewMaskedTextBox
 
         public void PrepareEditingControlForEdit(bool selectAll)
         {
+            this.Focus();
             if (selectAll)
             {
                 this.SelectAll();
