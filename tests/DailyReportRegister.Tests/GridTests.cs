@@ -108,7 +108,7 @@ namespace DailyReportRegister.Tests
         }
 
         [Fact]
-        public void Delete_marks_and_unmarks_rows_and_keeps_the_stored_ids_for_registration()
+        public void Delete_key_and_menu_mark_and_unmark_rows_and_keep_the_stored_ids_for_registration()
         {
             TestDb.Reset();
             var form = TestDb.LoadForm();
@@ -119,8 +119,10 @@ namespace DailyReportRegister.Tests
             grid.Rows[0].Selected = true;
             grid.Rows[1].Selected = true;
 
-            TestDb.Invoke(control, "DailyReportDataGridViewControl_DeleteClick", null, EventArgs.Empty);
+            var deleteKey = typeof(DataGridView).GetMethod("ProcessDataGridViewKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True((bool)deleteKey.Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) }));
 
+            Assert.Equal(2, grid.RowCount);
             Assert.Equal(new[] { 2 }, control.DeleteBuffer);
             Assert.Equal(1, grid.Rows[1].Cells[8].Value);
             Assert.Equal(System.Drawing.Color.Gray, grid.Rows[0].DefaultCellStyle.BackColor);

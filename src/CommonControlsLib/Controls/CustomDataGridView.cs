@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CommonControlsLib.Controls
@@ -8,7 +9,7 @@ namespace CommonControlsLib.Controls
     public class CustomDataGridView : DataGridView
     {
         /// <summary>
-        /// 行ヘッダーのクリックでその行を現在の行にし、右クリックで行ヘッダーの ContextMenuStrip を開く
+        /// 行ヘッダーのクリックでその行を現在の行にし（行の選択なので編集は始めない）、右クリックで行ヘッダーの ContextMenuStrip を開く
         /// （.NET の DataGridView と同じ動き。Mono の DataGridView はどちらも行わないため、ここで行う）
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
@@ -27,10 +28,38 @@ namespace CommonControlsLib.Controls
                 this.CurrentCell = row.Cells[0];
                 row.Selected = true;
             }
+            if (e.Button == MouseButtons.Left)
+            {
+                this.EndEdit();
+            }
             else if (e.Button == MouseButtons.Right && row.HeaderCell.ContextMenuStrip != null)
             {
                 row.HeaderCell.ContextMenuStrip.Show(this, e.Location);
             }
+        }
+
+        /// <summary>
+        /// Delete キーで選択行ごとに UserDeletingRow を起こし、取り消されなかった行だけを消す
+        /// （.NET の DataGridView と同じ動き。Mono の DataGridView はこのイベントを起こさずに行を消すため、ここで行う）
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Delete || !this.AllowUserToDeleteRows || this.IsCurrentCellInEditMode || this.SelectedRows.Count == 0)
+            {
+                return base.ProcessDataGridViewKey(e);
+            }
+
+            foreach (DataGridViewRow row in this.SelectedRows.Cast<DataGridViewRow>().ToList())
+            {
+                DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(row);
+                this.OnUserDeletingRow(args);
+                if (!args.Cancel)
+                {
+                    this.Rows.Remove(row);
+                    this.OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                }
+            }
+            return true;
         }
     }
 }
