@@ -24,16 +24,7 @@ namespace DailyReportRegister.Tests
 
         private static List<T> Query<T>(string sql) where T : new()
         {
-            var db = Globals.Accessor.Db.PostgreSQL;
-            db.Connect();
-            try
-            {
-                return db.Select<T>(sql);
-            }
-            finally
-            {
-                db.Disconnect();
-            }
+            return TestDb.Connected(db => db.Select<T>(sql));
         }
 
         private static string Counts()

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CommonClassLib.Accessor;
 using CommonClassLib.Initialize;
+using CommonClassLib.Types.Db.DataAccess;
 using CommonClassLib.Types.Db.Tables.PostgreSQL;
 using CommonControlsLib.Controls;
 using CommonProcessLib.DirectDbAccess.process;
@@ -34,17 +35,23 @@ namespace DailyReportRegister.Tests
             Globals.InitParam.Read();
             Globals.Accessor = new Accessor(Globals.InitParam);
 
+            Connected(db => db.Execute(File.ReadAllText(Path.Combine(Dir, "schema.sql")) + File.ReadAllText(Path.Combine(Dir, "sample.sql"))));
+            LoginUserData.StaffData = StaffInfo.GetData(loginID);
+        }
+
+        /// <summary>プログラムの接続で接続してから実行し、切断する</summary>
+        public static T Connected<T>(Func<PostgreSQLAccess, T> action)
+        {
             var db = Globals.Accessor.Db.PostgreSQL;
             db.Connect();
             try
             {
-                db.Execute(File.ReadAllText(Path.Combine(Dir, "schema.sql")) + File.ReadAllText(Path.Combine(Dir, "sample.sql")));
+                return action(db);
             }
             finally
             {
                 db.Disconnect();
             }
-            LoginUserData.StaffData = StaffInfo.GetData(loginID);
         }
 
         /// <summary>画面を作り、Load を実行する（表示はしない）</summary>
