@@ -80,6 +80,7 @@ namespace DailyReportRegister.Tests
             Application.DoEvents();
             var grid = TestDb.Field<CustomDataGridView>(form, "gridDatas");
             TestDb.AddRow(form, 2, 1, 2, null, null, "2026/12/02 12:00", "2026/12/02 13:00", "8");
+            TestDb.AddRow(form, 2, 1, null, null, null, "2026/12/02 13:00", "2026/12/02 14:00", null);
             Func<int, System.Windows.Forms.Control> editor = column =>
             {
                 grid.CurrentCell = grid.Rows[0].Cells[column];
@@ -99,6 +100,13 @@ namespace DailyReportRegister.Tests
 
             Assert.Equal(new object[] { 1, 1, null }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[2].Value });
             Assert.Contains("2026001(本社ビル空調更新)", ((DataGridViewComboBoxCell)grid.Rows[0].Cells[3]).Items.Cast<string>());
+
+            // 作業指示書No を選び直して別の行へ移る（Mono の CommitEdit は CellValidating を起こす）
+            edit(3).Text = "share(共通作業)";
+            grid.CurrentCell = grid.Rows[1].Cells[5];
+            Application.DoEvents();
+            Assert.Equal("share(共通作業)", grid.Rows[0].Cells[3].Value);
+            Assert.Equal(System.Drawing.Color.Blue, grid.Rows[0].DefaultCellStyle.ForeColor);
 
             var start = (MaskedTextBox)editor(5);
             Assert.Equal("0000/00/00 00:00", start.Mask);

@@ -9,6 +9,34 @@ namespace CommonControlsLib.Controls
     public class CustomDataGridView : DataGridView
     {
         /// <summary>
+        /// CellValidating を処理中のセル（列, 行）
+        /// </summary>
+        private System.Drawing.Point? validatingCell = null;
+
+        /// <summary>
+        /// あるセルの CellValidating の処理中は、同じセルの CellValidating を再び起こさない
+        /// （.NET の CommitEdit はセルを検証しない。Mono の CommitEdit は CellValidating を起こすため、ハンドラーから呼ぶと終わらない）
+        /// </summary>
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            System.Drawing.Point cell = new System.Drawing.Point(e.ColumnIndex, e.RowIndex);
+            if (this.validatingCell == cell)
+            {
+                return;
+            }
+
+            this.validatingCell = cell;
+            try
+            {
+                base.OnCellValidating(e);
+            }
+            finally
+            {
+                this.validatingCell = null;
+            }
+        }
+
+        /// <summary>
         /// 行ヘッダーのクリックでその行を現在の行にし（行の選択なので編集は始めない）、右クリックで行ヘッダーの ContextMenuStrip を開く
         /// （.NET の DataGridView と同じ動き。Mono の DataGridView はどちらも行わないため、ここで行う）
         /// </summary>
