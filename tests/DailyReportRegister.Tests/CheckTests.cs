@@ -56,6 +56,13 @@ namespace DailyReportRegister.Tests
             grid.Rows[1].Cells[6].Value = "2026/12/03 10:00";
             message = string.Empty;
             Assert.True(Check.Check.CheckDataForMissingDate(1001, TestDb.GridDatas(form), system, new List<int>(), grid, ref message));
+
+            // 日付変更時刻より前に終わる深夜の行の次は、翌営業日の最初の行
+            grid.Rows[0].Cells[5].Value = "2026/12/02 20:00";
+            grid.Rows[0].Cells[6].Value = "2026/12/03 03:00";
+            grid.Rows[1].Cells[5].Value = "2026/12/03 05:00";
+            TestDb.AddRow(form, 1, 2, null, null, null, "2026/12/04 05:00", "2026/12/04 06:00", null);
+            Assert.True(Check.Check.CheckDataForMissingDate(1001, TestDb.GridDatas(form), system, new List<int>(), grid, ref message), message);
         }
 
         [Fact]

@@ -73,6 +73,29 @@ namespace DailyReportRegister.Tests
             Assert.Equal(new DateTime?[] { new DateTime(2026, 12, 2, 22, 0, 0), new DateTime(2026, 12, 2, 23, 59, 59) }, new[] { details[0].開始時間, details[0].終了時間 });
             Assert.Equal(new[] { "1:59", "2:0" }, details.Select(row => row.稼動_時 + ":" + row.稼動_分));
             Assert.Equal(new object[] { 4 }, TestDb.Column("SELECT 工数ID FROM 日報データテーブル WHERE 工数ID > 3").ToArray());
+
+            // 翌日分の工数詳細がない登録済みの行: 登録し直すと翌日分が別の工数詳細IDで入り、削除もできる
+            Func<DailyReportRegistForm> reload = () =>
+            {
+                TestDb.Connected(db => db.Execute("DELETE FROM 工数詳細マスター WHERE 工数詳細ID = 5"));
+                var reloaded = TestDb.LoadForm();
+                var rows = DailyReportDataInfo.GetDatasByForNULL(1001, new DateTime(2026, 12, 2, 5, 0, 0), new DateTime(2026, 12, 3, 4, 59, 59));
+                TestDb.Invoke(reloaded, "SetDataGridViewData", TestDb.Invoke(reloaded, "AppendJobNames", rows));
+                return reloaded;
+            };
+            form = reload();
+            Assert.True(Entry(form));
+            details = Details("工数ID = 2");
+            Assert.Equal(new[] { 4, 5 }, details.Select(row => row.工数詳細ID));
+            Assert.Equal(new DateTime?[] { new DateTime(2026, 12, 2, 0, 0, 0), new DateTime(2026, 12, 2, 2, 0, 0) }, new[] { details[1].開始時間, details[1].終了時間 });
+            Assert.Equal(new[] { "1:59", "2:0" }, details.Select(row => row.稼動_時 + ":" + row.稼動_分));
+
+            form = reload();
+            TestDb.Field<CustomDataGridView>(form, "gridDatas").Rows[0].Selected = true;
+            TestDb.Invoke(TestDb.Grid(form), "DailyReportDataGridViewControl_DeleteClick", null, EventArgs.Empty);
+            Assert.True(Entry(form));
+            Assert.Empty(Details("工数ID = 2"));
+            Assert.Empty(TestDb.Column("SELECT 工数ID FROM 日報データテーブル WHERE 工数ID > 3"));
         }
 
         [Fact]
@@ -110,10 +133,18 @@ namespace DailyReportRegister.Tests
         {
             TestDb.Reset();
 
+            var form = TestDb.LoadForm();
+            TestDb.AddRow(form, 1, 2, null, null, null, "2026/12/02 09:00", "2026/12/02 10:00", null);
+            Assert.True(Entry(form));
+
+            ActionEntry.DeleteData(2);
+
+            Assert.Equal(new object[] { 1, 2, 3 }, TestDb.Column("SELECT 工数ID FROM 日報データテーブル ORDER BY 工数ID").ToArray());
+            Assert.Equal("3,1,3", Counts());
+
             ActionEntry.DeleteData(1);
 
-            Assert.Equal(new object[] { 2, 3 }, TestDb.Column("SELECT 工数ID FROM 日報データテーブル ORDER BY 工数ID").ToArray());
-            Assert.Equal("2,0,0", Counts());
+            Assert.Equal("0,0,0", Counts());
         }
     }
 }

@@ -709,7 +709,7 @@ namespace DailyReportRegister.Check
                         changDTFixMax = new DateTime(changDTFixMax.Year, changDTFixMax.Month, changDTFixMax.Day, changeDateTimeHour, changeDateTimeMin, 0);
                         DateTime checkEndMax = ngData.Value;
                         checkEndMax = new DateTime(checkEndMax.Year, checkEndMax.Month, checkEndMax.Day, 23, 59, 0);
-                        if (changDTFixMax <= endDateMax.Value && checkEndMax <= endDateMax.Value)
+                        if (changDTFixMax <= ngData.Value && checkEndMax <= endDateMax.Value)
                         {
                             ngData = ngData.Value.AddDays(1);
                         }

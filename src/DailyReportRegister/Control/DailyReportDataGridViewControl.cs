@@ -802,7 +802,7 @@ namespace DailyReportRegister.Control
 
                 if (eCell.Value == null)
                 {
-                    return true;
+                    return CheckDateTime(FormattedValue);
                 }
 
                 bool ret;

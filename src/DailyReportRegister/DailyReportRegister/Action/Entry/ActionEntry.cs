@@ -32,19 +32,19 @@ namespace DailyReportRegister.Action.Entry
                 //工数マスタの工数ID 取得
                 CommonProcessLib.DirectDbAccess.process.DbAccesser BussinessDataAccesser = new CommonProcessLib.DirectDbAccess.process.DbAccesser();
                 int manDayManID = 0;
-                List<List<object>> result = BussinessDataAccesser.SelectDataForTransaction("SELECT MAX(工数id) FROM 工数マスター");
+                List<List<object>> result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 工数マスター");
                 List<object> results = result[0];
                 if (!int.TryParse(results[0].ToString(), out manDayManID))
                     throw new Exception("工程ID の取得に失敗しました");
 
                 int manDayDetailedID = 0;
-                result = BussinessDataAccesser.SelectDataForTransaction("SELECT MAX(工数詳細id) FROM 工数詳細マスター");
+                result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数詳細id), 0) FROM 工数詳細マスター");
                 results = result[0];
                 int manSubDayDetaledID = 0;
                 if (!int.TryParse(results[0].ToString(), out manSubDayDetaledID))
                     throw new Exception("工数詳細マスターの工程詳細ID の取得に失敗しました");
 
-                result = BussinessDataAccesser.SelectDataForTransaction("SELECT MAX(工数id) FROM 日報データテーブル");
+                result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 日報データテーブル");
                 results = result[0];
                 int manNipouDayDetaledID = 0;
                 if (!int.TryParse(results[0].ToString(), out manNipouDayDetaledID))
@@ -346,6 +346,9 @@ namespace DailyReportRegister.Action.Entry
                                     manDayDetailData2.分類不可,
                                     manDayDetailData2.チャージID
                                 );
+                                manDayDetailedID++;
+                                subManDayDetailData.工数詳細ID = manDayDetailedID;
+                                subManDayDetailData.開始時間 = manhourStartTime;
                             }
 
 
@@ -575,7 +578,7 @@ namespace DailyReportRegister.Action.Entry
 
                 //日報から削除
                 日報データテーブルTableAccessor nipouAccesser = new 日報データテーブルTableAccessor(Globals.Accessor.Db.PostgreSQL);
-                var result = nipouAccesser.DeleteByKey(manDayID);
+                var result = nipouAccesser.DeleteByManHour(manDayID);
 
                 //工数マスターから削除
                 工数マスターTableAccessor manDayAccesser = new 工数マスターTableAccessor(Globals.Accessor.Db.PostgreSQL);
@@ -722,7 +725,7 @@ namespace DailyReportRegister.Action.Entry
                                 if (manHourAccesser.SelectByKey2(manHourTable.工数ID.Value,
                                                                  manHourTable.NO3.Value,
                                                                  manHourTable.NO4.Value,
-                                                                 manhourStartTime))
+                                                                 manhourStartTime) && manHourAccesser.getData().Count != 0)
                                 {
                                     工数詳細マスターTableDataSetType manHourDetailedTable = manHourAccesser.getData(0);
 

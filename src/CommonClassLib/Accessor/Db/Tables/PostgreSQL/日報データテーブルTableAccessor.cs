@@ -12,5 +12,11 @@ namespace CommonClassLib.Accessor.Db.Tables.PostgreSQL
             : base(db, "日報データテーブル", "工数ID")
         {
         }
+
+        /// <summary>工数IDに属する工数詳細の日報（日報の工数IDは工数詳細ID）をすべて削除する</summary>
+        public int DeleteByManHour(int manDayID)
+        {
+            return this.DeleteBy("工数ID IN (SELECT 工数詳細ID FROM 工数詳細マスター WHERE 工数ID = @p0)", manDayID);
+        }
     }
 }
