@@ -108,6 +108,16 @@ namespace DailyReportRegister.Tests
             Assert.Equal("share(共通作業)", grid.Rows[0].Cells[3].Value);
             Assert.Equal(System.Drawing.Color.Blue, grid.Rows[0].DefaultCellStyle.ForeColor);
 
+            // 行ヘッダーのクリックでグリッドにフォーカスが移る（Delete キーがグリッドに届く）
+            TestDb.Field<Button>(form, "btnPickupDatas").Focus();
+            Application.DoEvents();
+            var header = grid.GetCellDisplayRectangle(-1, 1, false);
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0) });
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+            Assert.Equal(1, grid.CurrentCell.RowIndex);
+
             var start = (MaskedTextBox)editor(5);
             Assert.Equal("0000/00/00 00:00", start.Mask);
             start.Text = "202612021230";

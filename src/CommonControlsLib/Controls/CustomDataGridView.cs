@@ -37,8 +37,8 @@ namespace CommonControlsLib.Controls
         }
 
         /// <summary>
-        /// 行ヘッダーのクリックでその行を現在の行にし（行の選択なので編集は始めない）、右クリックで行ヘッダーの ContextMenuStrip を開く
-        /// （.NET の DataGridView と同じ動き。Mono の DataGridView はどちらも行わないため、ここで行う）
+        /// 行ヘッダーのクリックでその行を現在の行にしてグリッドにフォーカスを移し（行の選択なので編集は始めない）、右クリックで行ヘッダーの ContextMenuStrip を開く
+        /// （.NET の DataGridView と同じ動き。Mono の DataGridView はいずれも行わないため、ここで行う）
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -59,6 +59,7 @@ namespace CommonControlsLib.Controls
             if (e.Button == MouseButtons.Left)
             {
                 this.EndEdit();
+                this.Focus();
             }
             else if (e.Button == MouseButtons.Right && row.HeaderCell.ContextMenuStrip != null)
             {
@@ -67,7 +68,7 @@ namespace CommonControlsLib.Controls
         }
 
         /// <summary>
-        /// Delete キーで選択行ごとに UserDeletingRow を起こし、取り消されなかった行だけを消す
+        /// Delete キーで選択行（新規行を除く）ごとに UserDeletingRow を起こし、取り消されなかった行だけを消す
         /// （.NET の DataGridView と同じ動き。Mono の DataGridView はこのイベントを起こさずに行を消すため、ここで行う）
         /// </summary>
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
@@ -77,7 +78,7 @@ namespace CommonControlsLib.Controls
                 return base.ProcessDataGridViewKey(e);
             }
 
-            foreach (DataGridViewRow row in this.SelectedRows.Cast<DataGridViewRow>().ToList())
+            foreach (DataGridViewRow row in this.SelectedRows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).ToList())
             {
                 DataGridViewRowCancelEventArgs args = new DataGridViewRowCancelEventArgs(row);
                 this.OnUserDeletingRow(args);

@@ -46,9 +46,15 @@ namespace CommonClassLib.Types.Db.DataAccess
         public void Disconnect()
         {
             if (this.Connection == null) return;
-            this.transaction.Rollback();
-            this.Connection.Dispose();
-            this.Connection = null;
+            try
+            {
+                this.transaction.Rollback();
+            }
+            finally
+            {
+                this.Connection.Dispose();
+                this.Connection = null;
+            }
         }
 
         /// <summary>この接続のトランザクション</summary>
@@ -151,8 +157,14 @@ namespace CommonClassLib.Types.Db.DataAccess
         public void Rollback()
         {
             if (this.Current == null) return;
-            this.Current.Rollback();
-            this.Current = null;
+            try
+            {
+                this.Current.Rollback();
+            }
+            finally
+            {
+                this.Current = null;
+            }
         }
     }
 }
