@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using CommonProcessLib.Control.Data;
 
-using DailyReportRegister.NewFolder1;
+using DailyReportRegister.Data;
 using DailyReportRegister.Types;
 
 namespace DailyReportRegister

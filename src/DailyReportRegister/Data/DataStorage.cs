@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DailyReportRegister.Types;
-namespace DailyReportRegister.NewFolder1 {
+namespace DailyReportRegister.Data {
     /// <summary>
     /// 時間分割用のバッファを管理するクラス
     /// </summary>
@@ -8,7 +8,7 @@ namespace DailyReportRegister.NewFolder1 {
         /// <summary>
         /// 現在存在している分割のうち最大の順序値
         /// </summary>
-        private int MaxSeqence;
+        private int MaxSequence;
         /// <summary>
         /// 分割アイテム
         /// </summary>
@@ -17,7 +17,7 @@ namespace DailyReportRegister.NewFolder1 {
         /// コンストラクタ
         /// </summary>
         public DataStorage() {
-            MaxSeqence = 0;
+            MaxSequence = 0;
         }
         public void GridBuffer() {
 
@@ -25,10 +25,10 @@ namespace DailyReportRegister.NewFolder1 {
         /// <summary>
         /// バッファアイテムを取得する
         /// </summary>
-        /// <param name="pry"></param>
+        /// <param name="sequenceNo"></param>
         /// <returns></returns>
-        public SpritBuffer GetBufferItem(int pry) {
-            return BufferItem[pry];
+        public SpritBuffer GetBufferItem(int sequenceNo) {
+            return BufferItem[sequenceNo];
         }
         /// <summary>
         /// バッファアイテムを取得する
@@ -42,9 +42,9 @@ namespace DailyReportRegister.NewFolder1 {
         /// </summary>
         /// <param name="addItem"></param>
         public void AddItem(SpritBuffer addItem) {
-            MaxSeqence = MaxSeqence += 1;
-            addItem.seqno = MaxSeqence;
-            BufferItem.Add(MaxSeqence, addItem);
+            MaxSequence += 1;
+            addItem.seqno = MaxSequence;
+            BufferItem.Add(MaxSequence, addItem);
         }
         /// <summary>
         /// バッファアイテムを追加する
