@@ -59,7 +59,7 @@ namespace DailyReportRegister
             }
 
             SpritBuffer item = new SpritBuffer();
-            item.prcdirctnon = this.drpWorkIndicationNo.Text;
+            item.workIndicationNo = this.drpWorkIndicationNo.Text;
             item.Ratio = (int)this.numRatio.Value;
             this.storage.AddItem(item);
 
@@ -100,8 +100,8 @@ namespace DailyReportRegister
                 SelectSpritBuffer buffer = new SelectSpritBuffer();
                 buffer.Production = ToID(this.row[0]);
                 buffer.Work = ToID(this.row[1]);
-                buffer.WorkDatel = ToID(this.row[2]);
-                buffer.Inventor = item.prcdirctnon;
+                buffer.WorkDetail = ToID(this.row[2]);
+                buffer.WorkIndicationNo = item.workIndicationNo;
                 buffer.Rank = ToID(this.row[4]);
                 buffer.StartDate = start.ToString(DATETIME_FORMAT);
                 buffer.EndDate = end.ToString(DATETIME_FORMAT);
@@ -129,7 +129,7 @@ namespace DailyReportRegister
                 item.Allocation = (item == items.Last()) ? totalMinutes - allocated : totalMinutes * item.Ratio / 100;
                 allocated += item.Allocation;
 
-                int index = this.gridItems.Rows.Add(item.prcdirctnon, item.Ratio, item.Allocation);
+                int index = this.gridItems.Rows.Add(item.workIndicationNo, item.Ratio, item.Allocation);
                 this.gridItems.Rows[index].Tag = item.seqno;
             }
         }

@@ -27,10 +27,10 @@ namespace DailyReportRegister.Tests
 
             Assert.Equal(DialogResult.OK, sprit.DialogResult);
             var pieces = sprit.SpritData.Values;
-            Assert.Equal(new[] { "2026001(本社ビル空調更新)", "2026002(第二工場ライン増設)", "2026003(倉庫照明LED化)" }, pieces.Select(piece => piece.Inventor));
+            Assert.Equal(new[] { "2026001(本社ビル空調更新)", "2026002(第二工場ライン増設)", "2026003(倉庫照明LED化)" }, pieces.Select(piece => piece.WorkIndicationNo));
             Assert.Equal(new[] { "09:00-10:30", "10:30-11:24", "11:24-12:00" }, pieces.Select(piece => piece.StartDate.Substring(11) + "-" + piece.EndDate.Substring(11)));
             Assert.Equal(new int?[] { 90, 54, 36 }, pieces.Select(piece => piece.Allocation));
-            Assert.All(pieces, piece => Assert.Equal(new int?[] { 2, 1, 1, null }, new[] { piece.Production, piece.Work, piece.WorkDatel, piece.Rank }));
+            Assert.All(pieces, piece => Assert.Equal(new int?[] { 2, 1, 1, null }, new[] { piece.Production, piece.Work, piece.WorkDetail, piece.Rank }));
             Assert.Equal("2026/12/02 09:00", pieces[0].StartDate);
         }
     }

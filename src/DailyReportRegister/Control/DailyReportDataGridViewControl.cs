@@ -180,9 +180,9 @@ namespace DailyReportRegister.Control
                         {
                             insertData[1] = buffer.Work.Value;
                         }
-                        if (buffer.WorkDatel.HasValue)
+                        if (buffer.WorkDetail.HasValue)
                         {
-                            insertData[2] = buffer.WorkDatel.Value;
+                            insertData[2] = buffer.WorkDetail.Value;
                         }
 
                         DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)
@@ -190,13 +190,13 @@ namespace DailyReportRegister.Control
                         //リストから検索した物を格納する。
                         object cellFind = null;
                         //検索対象
-                        string CellValue = buffer.Inventor.ToString();
+                        string CellValue = buffer.WorkIndicationNo.ToString();
                         foreach (object comboBoxItem in cell.Items)
                         {
                             string comboBoxItemStr = comboBoxItem.ToString();
                             if (comboBoxItemStr.Equals(CellValue))
                             {
-                                cellFind = buffer.Inventor;
+                                cellFind = buffer.WorkIndicationNo;
                                 break;
                             }
                         }
@@ -231,7 +231,7 @@ namespace DailyReportRegister.Control
 
                         target.Rows[target.CurrentCell.RowIndex + Idx].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
 
-                        string GyomuKanryo = buffer.Inventor;
+                        string GyomuKanryo = buffer.WorkIndicationNo;
 
                         if (GyomuKanryo != string.Empty && GyomuKanryo != null)
                         {

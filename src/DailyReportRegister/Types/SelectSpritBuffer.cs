@@ -2,8 +2,8 @@ namespace DailyReportRegister.Types{
     class SelectSpritBuffer{
         internal int? Production;
         internal int? Work;
-        internal int? WorkDatel;
-        internal string Inventor;
+        internal int? WorkDetail;
+        internal string WorkIndicationNo;
         internal int? Rank;
         internal string StartDate;
         internal string EndDate;

@@ -4,7 +4,7 @@ namespace DailyReportRegister.Types {
     /// </summary>
     class SpritBuffer {
         internal bool sharecheck;
-        internal string prcdirctnon;
+        internal string workIndicationNo;
         internal string customer;
         internal int Ratio;
         internal int Allocation;
