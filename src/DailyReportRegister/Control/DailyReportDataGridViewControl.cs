@@ -204,12 +204,12 @@ namespace DailyReportRegister.Control
                         if (cellFind == null)
                         {                            
                             //先頭7文字を取り出す
-                            string KanryoKN = CellValue.Remove(7);
+                            string aggregateNumber = CellValue.Remove(AggregateNumber_MAX);
 
                             foreach (object comboBoxItem in cell.Items)
                             {
                                 string comboBoxItemStr = comboBoxItem.ToString();
-                                if (comboBoxItemStr.Contains(KanryoKN))
+                                if (comboBoxItemStr.Contains(aggregateNumber))
                                 {
                                     cellFind = comboBoxItemStr;
                                     break;
@@ -231,23 +231,22 @@ namespace DailyReportRegister.Control
 
                         target.Rows[target.CurrentCell.RowIndex + Idx].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
 
-                        string GyomuKanryo = buffer.WorkIndicationNo;
+                        string workIndicationNo = buffer.WorkIndicationNo;
 
-                        if (GyomuKanryo != string.Empty && GyomuKanryo != null)
+                        if (workIndicationNo != string.Empty && workIndicationNo != null)
                         {
-                            int GyomuKanryoIdx = GyomuKanryo.IndexOf("(");
+                            int bracketIndex = workIndicationNo.IndexOf("(");
 
-                            if (GyomuKanryoIdx > -1)
+                            if (bracketIndex > -1)
                             {
-                                int spritIdx = 0;
-                                string sg = GyomuKanryo.Substring(spritIdx, GyomuKanryoIdx);
+                                string syubetsu = workIndicationNo.Substring(0, bracketIndex);
 
-                                if (sg == "share")
+                                if (syubetsu == "share")
                                 {
                                     target.Rows[target.CurrentCell.RowIndex + Idx].DefaultCellStyle.ForeColor = Color.Blue;
                                     target.Rows[target.CurrentCell.RowIndex + Idx].DefaultCellStyle.Font = new Font("MS UI Gothic", 9, FontStyle.Bold);
                                 }
-                                else if (sg == "miss")
+                                else if (syubetsu == "miss")
                                 {
                                     target.Rows[target.CurrentCell.RowIndex + Idx].DefaultCellStyle.ForeColor = Color.Blue;
                                     target.Rows[target.CurrentCell.RowIndex + Idx].DefaultCellStyle.Font = new Font("MS UI Gothic", 9, FontStyle.Bold);
@@ -372,8 +371,8 @@ namespace DailyReportRegister.Control
             try
             {                
                 Debug.Write(e.Row.Index + "\r\n");
-                int YotakuId = System.Convert.ToInt32(e.Row.Cells[8].Value);
-                if (YotakuId == 1)
+                int deleteFlag = System.Convert.ToInt32(e.Row.Cells[8].Value);
+                if (deleteFlag == 1)
                 {
                     Debug.Write("TRUE\r\n");
 
@@ -459,8 +458,8 @@ namespace DailyReportRegister.Control
                 //追加された日報データリストを取得する
                 foreach (DataGridViewRow addRow in target.Rows)
                 {
-                    int Yosoku = Convert.ToInt32(addRow.Cells[8].Value);
-                    if (Yosoku == 0)
+                    int deleteFlag = Convert.ToInt32(addRow.Cells[8].Value);
+                    if (deleteFlag == 0)
                     {                      
 
                         bool IsNextDay = Convert.ToBoolean(addRow.Cells[9].Value);
@@ -544,23 +543,23 @@ namespace DailyReportRegister.Control
                     SetComboBoxCellAuto(RowIndex, 1);
 
                     //工程にあわせて作業内容一覧を絞込む。
-                    string Kotei_CurrentIndex = string.Empty;
+                    string koteiID = string.Empty;
                     if (sender.GetType().Equals(typeof(CustomDataGridView)))
                     {
                         CustomDataGridView kotei_DropDownCell = (CustomDataGridView)sender;
 
-                        Kotei_CurrentIndex = kotei_DropDownCell.Rows[RowIndex].Cells[ColIndex].Value.ToString();
+                        koteiID = kotei_DropDownCell.Rows[RowIndex].Cells[ColIndex].Value.ToString();
                     }
                     else if (sender.GetType().Equals(typeof(DataGridViewComboBoxEditingControl)))
                     {
                         DataGridViewComboBoxEditingControl kotei_DropDown = (DataGridViewComboBoxEditingControl)sender;
 
-                        Kotei_CurrentIndex = kotei_DropDown.SelectedValue.ToString();
+                        koteiID = kotei_DropDown.SelectedValue.ToString();
                     }
 
                     DataTable dt = (DataTable)sagyoCell.DataSource;
 
-                    dt.DefaultView.RowFilter = string.Format("{0} = {1}", CommonClassLib.Types.Db.Tables.PostgreSQL.工程マスターTableFieldsType.工程ID.Name, Kotei_CurrentIndex);
+                    dt.DefaultView.RowFilter = string.Format("{0} = {1}", CommonClassLib.Types.Db.Tables.PostgreSQL.工程マスターTableFieldsType.工程ID.Name, koteiID);
 
                     //作業詳細をクリアする
                     DeleteComboBoxCell(RowIndex, 2);
@@ -580,26 +579,26 @@ namespace DailyReportRegister.Control
                 }
                 else if (ColIndex == 1)
                 {
-                    string Sagyo_CurrentIndex = string.Empty;
+                    string sagyoID = string.Empty;
                     if (sender.GetType().Equals(typeof(CustomDataGridView)))
                     {
                         CustomDataGridView sagyou_DropDownCell = (CustomDataGridView)sender;
 
                         if (sagyou_DropDownCell.Rows[RowIndex].Cells[ColIndex].Value != null)
                         {
-                            Sagyo_CurrentIndex = sagyou_DropDownCell.Rows[RowIndex].Cells[ColIndex].Value.ToString();
+                            sagyoID = sagyou_DropDownCell.Rows[RowIndex].Cells[ColIndex].Value.ToString();
                         }
                     }
                     else if (sender.GetType().Equals(typeof(ComboBox)))
                     {
                         ComboBox sagyou_DropDown = (ComboBox)sender;
 
-                        Sagyo_CurrentIndex = sagyou_DropDown.SelectedValue.ToString();
+                        sagyoID = sagyou_DropDown.SelectedValue.ToString();
                     }
 
                     DataGridViewComboBoxCell koteiCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[0];
 
-                    if (string.IsNullOrEmpty(Sagyo_CurrentIndex)) return;
+                    if (string.IsNullOrEmpty(sagyoID)) return;
 
                     DataGridViewComboBoxCell workCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[2];
 
@@ -614,12 +613,12 @@ namespace DailyReportRegister.Control
                     dataview.RowFilter = string.Format("{0} = {1} And {2} = {3}", CommonClassLib.Types.Db.Tables.PostgreSQL.作業詳細マスターTableFieldsType.工程ID.Name,
                                                                               koteiCell.Value.ToString(),
                                                                               CommonClassLib.Types.Db.Tables.PostgreSQL.作業詳細マスターTableFieldsType.作業ID.Name,
-                                                                              Sagyo_CurrentIndex);
+                                                                              sagyoID);
 
-                    string deviedIndex = Check.Check.GetJudgmentDivision(int.Parse(koteiCell.Value.ToString()), int.Parse(Sagyo_CurrentIndex));
+                    string judgmentDivision = Check.Check.GetJudgmentDivision(int.Parse(koteiCell.Value.ToString()), int.Parse(sagyoID));
 
                     //判定区分によって入力欄を切り替える
-                    if ("0".Equals(deviedIndex))
+                    if ("0".Equals(judgmentDivision))
                     {
                         CellValidatingObject = null;
                         //作業指示書Noと訪問ランクをクリアする
@@ -629,10 +628,8 @@ namespace DailyReportRegister.Control
                         DeleteComboBoxCell(RowIndex, 4);
                         target.Rows[RowIndex].Cells[4].Value = null;
                     }
-                    else if ("1".Equals(deviedIndex))
+                    else if ("1".Equals(judgmentDivision))
                     {
-                        DataGridView targetTemp = target;
-
                         DeleteComboBoxCell(RowIndex, 3);
                         CellValidatingObject = null;
                         CellValidatingObject = string.Empty;
@@ -643,10 +640,8 @@ namespace DailyReportRegister.Control
                         DeleteComboBoxCell(RowIndex, 4);
                         target.Rows[RowIndex].Cells[4].Value = null;
                     }
-                    else if ("2".Equals(deviedIndex))
+                    else if ("2".Equals(judgmentDivision))
                     {
-                        DataGridView targetTemp = target;
-
                         CellValidatingObject = null;
                         DeleteComboBoxCell(RowIndex, 3);
                         CellValidatingObject = string.Empty;
@@ -657,7 +652,7 @@ namespace DailyReportRegister.Control
                     }
                     else
                     {
-                        string message = string.Format("不正な判定区分:{0}を取得しました", deviedIndex);
+                        string message = string.Format("不正な判定区分:{0}を取得しました", judgmentDivision);
                         throw new Exception(message);
                     }
                 }
@@ -705,16 +700,14 @@ namespace DailyReportRegister.Control
                         break;
                     case 3:
                         DataGridView dgv = (DataGridView)sender;
-                        DataGridViewCell tergetCell = dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
-
-                        DataGridViewComboBoxCell validationCell = (DataGridViewComboBoxCell)tergetCell;
+                        DataGridViewComboBoxCell validationCell = (DataGridViewComboBoxCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                         //入力された値がコンボボックスに存在しない場合
-                        string kinmuSyain = e.FormattedValue.ToString();
+                        string workIndicationNo = e.FormattedValue.ToString();
                         if (!validationCell.Items.Contains(e.FormattedValue))
                         {
                             //新規入力だった場合。
-                            if (!string.IsNullOrEmpty(kinmuSyain))
+                            if (!string.IsNullOrEmpty(workIndicationNo))
                             {
                                 e.Cancel = true;
                             }
@@ -723,13 +716,12 @@ namespace DailyReportRegister.Control
                         }
 
                         //種別による文字色判定
-                        if (kinmuSyain != string.Empty && kinmuSyain != null)
+                        if (workIndicationNo != string.Empty && workIndicationNo != null)
                         {
-                            int kinmushaSyainIndex = kinmuSyain.IndexOf("(");
-                            if (kinmushaSyainIndex > -1)
+                            int bracketIndex = workIndicationNo.IndexOf("(");
+                            if (bracketIndex > -1)
                             {
-                                int moniter = 0;
-                                string syubetsu = kinmuSyain.Substring(moniter, kinmushaSyainIndex);
+                                string syubetsu = workIndicationNo.Substring(0, bracketIndex);
                                 if (syubetsu == "share")
                                 {
                                     target.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Blue;
@@ -806,7 +798,7 @@ namespace DailyReportRegister.Control
                 }
 
                 bool ret;
-                string KeyBakStr;
+                string otherValue;
 
                 ret = CheckDateTime(FormattedValue);
                 if (!ret)
@@ -814,34 +806,34 @@ namespace DailyReportRegister.Control
                     return false;
                 }
 
-                KeyBakStr = eCell.Value.ToString();
-                if (!string.IsNullOrEmpty(KeyBakStr))
+                otherValue = eCell.Value.ToString();
+                if (!string.IsNullOrEmpty(otherValue))
                 {
-                    DateTime ProjectTime;
-                    DateTime ComparisonTime;
+                    DateTime startTime;
+                    DateTime endTime;
 
                     if (ColIndex == 6)
                     {
-                        ProjectTime = DateTime.Parse(FormattedValue);
-                        ComparisonTime = DateTime.Parse(KeyBakStr);
+                        startTime = DateTime.Parse(FormattedValue);
+                        endTime = DateTime.Parse(otherValue);
                     }
                     else if (ColIndex == 5)
                     {
-                        ProjectTime = DateTime.Parse(KeyBakStr);
-                        ComparisonTime = DateTime.Parse(FormattedValue);
+                        startTime = DateTime.Parse(otherValue);
+                        endTime = DateTime.Parse(FormattedValue);
                     }
                     else
                     {
-                        ProjectTime = DateTime.Now;
-                        ComparisonTime = DateTime.Now;
+                        startTime = DateTime.Now;
+                        endTime = DateTime.Now;
                     }
 
-                    ret = Check.Check.CheckStartDateANDEndDate(ProjectTime, ComparisonTime);
+                    ret = Check.Check.CheckStartDateANDEndDate(startTime, endTime);
                     if (!ret)
                     {                       
                         return false;
                     }
-                    ret = Check.Check.CheckTwentyFourDate(ProjectTime, ComparisonTime);
+                    ret = Check.Check.CheckTwentyFourDate(startTime, endTime);
                     if (!ret)
                     {                        
                         return false;
@@ -866,15 +858,14 @@ namespace DailyReportRegister.Control
                 target.Rows[e.RowIndex].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
 
                 // 種別による文字色判定
-                string kinmuSyain = (string)target.Rows[e.RowIndex].Cells[3].Value;
+                string workIndicationNo = (string)target.Rows[e.RowIndex].Cells[3].Value;
                 
-                if (kinmuSyain != string.Empty && kinmuSyain != null)
+                if (workIndicationNo != string.Empty && workIndicationNo != null)
                 {
-                    int kinmushaSyainIndex = kinmuSyain.IndexOf("(");
-                    if (kinmushaSyainIndex > -1)
+                    int bracketIndex = workIndicationNo.IndexOf("(");
+                    if (bracketIndex > -1)
                     {
-                        int moniter = 0;
-                        string syubetsu = kinmuSyain.Substring(moniter, kinmushaSyainIndex);
+                        string syubetsu = workIndicationNo.Substring(0, bracketIndex);
                         if (syubetsu == "share")
                         {
                             target.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Blue;
@@ -913,8 +904,8 @@ namespace DailyReportRegister.Control
         {
             try
             {
-                DateTime paresedDateTime;
-                if (!DateTime.TryParse(ValidatingDate, out paresedDateTime))
+                DateTime parsedDateTime;
+                if (!DateTime.TryParse(ValidatingDate, out parsedDateTime))
                 {
                     string message = string.Format("正常な日時ではありません。\n\r正しい日時を入れてください");
                     MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -967,8 +958,8 @@ namespace DailyReportRegister.Control
                         eMessage = "作業が未入力です";
                     }
                     
-                    string deviedIndex = Check.Check.GetJudgmentDivision(Convert.ToInt32(data[0]), Convert.ToInt32(data[1]));
-                    if ("1".Equals(deviedIndex))
+                    string judgmentDivision = Check.Check.GetJudgmentDivision(Convert.ToInt32(data[0]), Convert.ToInt32(data[1]));
+                    if ("1".Equals(judgmentDivision))
                     {
                         if (data[3] == null)
                         {
@@ -976,7 +967,7 @@ namespace DailyReportRegister.Control
                             eMessage = "作業指示 No が未入力です";
                         }
                     }
-                    else if ("2".Equals(deviedIndex))
+                    else if ("2".Equals(judgmentDivision))
                     {
                         if (data[4] == null)
                         {
@@ -1030,7 +1021,7 @@ namespace DailyReportRegister.Control
                     {
                         if (oriData[2] != null)
                         {
-                            retData.作業詳細ID = new int?(int.Parse(oriData[2].ToString()));
+                            retData.作業詳細ID = int.Parse(oriData[2].ToString());
                         }
                         else
                         {
@@ -1074,7 +1065,7 @@ namespace DailyReportRegister.Control
                 //開始時刻
                 if (oriData[5] != null)
                 {
-                    retData.開始時刻 = new DateTime?(DateTime.Parse(oriData[5].ToString()));
+                    retData.開始時刻 = DateTime.Parse(oriData[5].ToString());
                 }
                 else
                 {
@@ -1084,7 +1075,7 @@ namespace DailyReportRegister.Control
                 //終了時刻
                 if (oriData[6] != null)
                 {
-                    retData.終了時刻 = new DateTime?(DateTime.Parse(oriData[6].ToString()));
+                    retData.終了時刻 = DateTime.Parse(oriData[6].ToString());
                 }
                 else
                 {
@@ -1094,7 +1085,7 @@ namespace DailyReportRegister.Control
                 //工数ＩＤ
                 if (oriData[7] != null && !string.IsNullOrEmpty(oriData[7].ToString()))
                 {
-                    retData.工数ID = new int?(int.Parse(oriData[7].ToString()));
+                    retData.工数ID = int.Parse(oriData[7].ToString());
                 }
 
                 return retData;
@@ -1193,25 +1184,25 @@ namespace DailyReportRegister.Control
                 {
                     日報データテーブルTableDataSetType dailyReportData = new 日報データテーブルTableDataSetType();
 
-                    bool IsAdd = false;
+                    bool IsDeleted = false;
 
                     //削除日報データの場合、格納しない。
                     foreach (int deleteID in deleteBuffer)
                     {
                         if (data[7] != null && deleteID == Convert.ToInt32(data[7]))
                         {
-                            IsAdd = true;
+                            IsDeleted = true;
                             break;
                         }
                     }
 
-                    if (IsAdd)
+                    if (IsDeleted)
                     {
                         continue;
                     }
 
-                    int Yosoku = Convert.ToInt32(data[8]);
-                    if (data[7] == null && Yosoku == 1)
+                    int deleteFlag = Convert.ToInt32(data[8]);
+                    if (data[7] == null && deleteFlag == 1)
                     {
                         //未登録のまま削除されている
                         continue;
