@@ -85,7 +85,7 @@ namespace DailyReportRegister
             this.lblProduction = new CommonControlsLib.Controls.CustomLabel();
             this.grpPickupDatas = new CommonControlsLib.Controls.CustomGroupBox();
             this.btnPickupDatas = new System.Windows.Forms.Button();
-            this.lblHoge = new CommonControlsLib.Controls.CustomLabel();
+            this.lblRangeForPickup = new CommonControlsLib.Controls.CustomLabel();
             this.drpName = new CommonControlsLib.Controls.CustomComboBox();
             this.dtpEndDateForPickup = new CommonControlsLib.Controls.CustomDateTimePicker();
             this.dtpStartDateForPickup = new CommonControlsLib.Controls.CustomDateTimePicker();
@@ -681,7 +681,7 @@ namespace DailyReportRegister
             // grpPickupDatas
             // 
             this.grpPickupDatas.Controls.Add(this.btnPickupDatas);
-            this.grpPickupDatas.Controls.Add(this.lblHoge);
+            this.grpPickupDatas.Controls.Add(this.lblRangeForPickup);
             this.grpPickupDatas.Controls.Add(this.drpName);
             this.grpPickupDatas.Controls.Add(this.dtpEndDateForPickup);
             this.grpPickupDatas.Controls.Add(this.dtpStartDateForPickup);
@@ -705,19 +705,19 @@ namespace DailyReportRegister
             this.btnPickupDatas.UseVisualStyleBackColor = true;
             this.btnPickupDatas.Click += new System.EventHandler(this.btnPickupDatas_Click);
             // 
-            // lblHoge
+            // lblRangeForPickup
             // 
-            this.lblHoge.ClearTextWithCleared = false;
-            this.lblHoge.Emphasis = false;
-            this.lblHoge.EmphasisForeColor = System.Drawing.Color.Black;
-            this.lblHoge.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.lblHoge.Location = new System.Drawing.Point(112, 84);
-            this.lblHoge.Name = "lblHoge";
-            this.lblHoge.NormalForeColor = System.Drawing.Color.Black;
-            this.lblHoge.Size = new System.Drawing.Size(29, 22);
-            this.lblHoge.TabIndex = 4;
-            this.lblHoge.Text = "～";
-            this.lblHoge.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblRangeForPickup.ClearTextWithCleared = false;
+            this.lblRangeForPickup.Emphasis = false;
+            this.lblRangeForPickup.EmphasisForeColor = System.Drawing.Color.Black;
+            this.lblRangeForPickup.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblRangeForPickup.Location = new System.Drawing.Point(112, 84);
+            this.lblRangeForPickup.Name = "lblRangeForPickup";
+            this.lblRangeForPickup.NormalForeColor = System.Drawing.Color.Black;
+            this.lblRangeForPickup.Size = new System.Drawing.Size(29, 22);
+            this.lblRangeForPickup.TabIndex = 4;
+            this.lblRangeForPickup.Text = "～";
+            this.lblRangeForPickup.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // drpName
             // 
@@ -898,7 +898,7 @@ namespace DailyReportRegister
         private CommonControlsLib.Controls.CustomDateTimePicker dtpEndDateForPickup;
         private CommonControlsLib.Controls.CustomDateTimePicker dtpStartDateForPickup;
         private System.Windows.Forms.Button btnPickupDatas;
-        private CommonControlsLib.Controls.CustomLabel lblHoge;
+        private CommonControlsLib.Controls.CustomLabel lblRangeForPickup;
         private CommonControlsLib.Controls.CustomComboBox drpName;
         private CommonControlsLib.Controls.CustomComboBox drpProduction;
         private CommonControlsLib.Controls.CustomLabel lblProduction;

@@ -135,23 +135,22 @@ namespace DailyReportRegister
         {
             try
             {
-                CustomComboBox drpOfDSX = (CustomComboBox)sender;
+                CustomComboBox comboBox = (CustomComboBox)sender;
 
-                if (drpOfDSX.Items.Count == 0)
+                if (comboBox.Items.Count == 0)
                 {
                     // コンボボックスにアイテムが無い場合はチェック処理なし
-                    CustomComboBox controlTextBox = (CustomComboBox)sender;
-                    controlTextBox.Text = string.Empty;
+                    comboBox.Text = string.Empty;
                     return;
                 }
                 
-                foreach (object hoge in drpOfDSX.Items)
+                foreach (object item in comboBox.Items)
                 {
                     // アイテムの文字列を取得する
-                    string textOfControl = hoge.ToString();
+                    string textOfControl = item.ToString();
 
                     // DBから取得した作業指示書 Noのリストと照合し一致した場合はループを抜ける
-                    if (textOfControl.Equals(drpOfDSX.Text))
+                    if (textOfControl.Equals(comboBox.Text))
                     {
                         return;
                     }
@@ -163,7 +162,7 @@ namespace DailyReportRegister
                 // テキストボックスをクリアすることでフォーカスが外れても入力可能に
                 // ※この処理がないと現状では一度フォーカスがここにあった来たらどう操作しても
                 //   作業指示書 Noのドロップダウンが押せない
-                drpOfDSX.Text = string.Empty;
+                comboBox.Text = string.Empty;
                 e.Cancel = true;
             }
             catch (Exception ex)
@@ -290,17 +289,17 @@ namespace DailyReportRegister
                     return;
                 }
 
-                int fieldOfDateChangeDate;
-                int fieldOfDateChangeTime;
+                int fieldOfDateChangeHour;
+                int fieldOfDateChangeMinute;
 
-                fieldOfDateChangeDate = Convert.ToInt32(this.systemData.日付変更時刻[0] + "" + this.systemData.日付変更時刻[1]);
-                fieldOfDateChangeTime = Convert.ToInt32(this.systemData.日付変更時刻[2] + "" + this.systemData.日付変更時刻[3]);
+                fieldOfDateChangeHour = Convert.ToInt32(this.systemData.日付変更時刻[0] + "" + this.systemData.日付変更時刻[1]);
+                fieldOfDateChangeMinute = Convert.ToInt32(this.systemData.日付変更時刻[2] + "" + this.systemData.日付変更時刻[3]);
 
 
                 // 開始日時
                 this.StartDateForPickup = this.dtpStartDateForPickup.Value.Value.Date;
                 this.StartDateForPickup = new DateTime(this.StartDateForPickup.Year, this.StartDateForPickup.Month, this.StartDateForPickup.Day,
-                                                       fieldOfDateChangeDate, fieldOfDateChangeTime, 0);
+                                                       fieldOfDateChangeHour, fieldOfDateChangeMinute, 0);
 
                 DateTime tmpDateTime = this.StartDateForPickup.AddMinutes(-1);
                 this.EndDateForPickup = this.dtpEndDateForPickup.Value.Value.Date;
@@ -452,7 +451,7 @@ namespace DailyReportRegister
                     if ((setDatDataSetType.開始時刻 != null) && (setDatDataSetType.終了時刻 != null))
                     {
                         // 日付の年月日のみを比較し日跨ぎを判定する
-                        TimeSpan diffTimeSpan = (TimeSpan)(setDatDataSetType.終了時刻.Value.Date - setDatDataSetType.開始時刻.Value.Date);
+                        TimeSpan diffTimeSpan = setDatDataSetType.終了時刻.Value.Date - setDatDataSetType.開始時刻.Value.Date;
                         
                         if (diffTimeSpan.Days > 0)
                         {
@@ -505,22 +504,22 @@ namespace DailyReportRegister
                 #region  作業指示書と訪問ランクは必須チェック
                 // 作業指示書の判断用フラグ
 
-                string judment_flg;
+                string judgmentDivision;
                 // ComboBoxに入ってる工程ID
-                int テキストProductionID = int.Parse(this.drpProduction.SelectedItem.Id);
+                int productionID = int.Parse(this.drpProduction.SelectedItem.Id);
                 // ComboBoxに入ってる作業ID
-                int テキストWorkID = int.Parse(this.drpWork.SelectedItem.Id);
+                int workID = int.Parse(this.drpWork.SelectedItem.Id);
 
-                judment_flg = DailyReportRegister.Check.Check.GetJudgmentDivision(テキストProductionID, テキストWorkID);
+                judgmentDivision = DailyReportRegister.Check.Check.GetJudgmentDivision(productionID, workID);
 
                 //非表示
-                if ("0".Equals(judment_flg))
+                if ("0".Equals(judgmentDivision))
                 {
                     // (データベースから取ったJudgmentFlg)が0だったら必須じゃない
                     // 必須じゃないから何もしない。
                 }
                 // 作業指示書は必須
-                else if ("1".Equals(judment_flg))
+                else if ("1".Equals(judgmentDivision))
                 {
 
                     if (string.IsNullOrEmpty(this.drpWorkIndicationNo.Text))
@@ -530,7 +529,7 @@ namespace DailyReportRegister
                     }
                 }
                 // 訪問ランクは必須
-                else if ("2".Equals(judment_flg))
+                else if ("2".Equals(judgmentDivision))
                 {
                     if (string.IsNullOrEmpty(this.drpVisitRank.Text))
                     {
@@ -614,11 +613,8 @@ namespace DailyReportRegister
                     return;
                 }
 
-                List<日報データテーブルTableDataSetType> jyunbi = new List<日報データテーブルTableDataSetType>();
-                this.dgvControl.GetDatas(ref jyunbi);
-
                 // データベースチェック
-                if (!DailyReportRegister.Check.Check.checkDateForDB2(jyunbi, this.dgvControl.DeleteBuffer, Convert.ToInt32(this.drpName.SelectedItem.Id), null, startTime, endTimeDataDate))
+                if (!DailyReportRegister.Check.Check.checkDateForDB2(dataSetDatas, this.dgvControl.DeleteBuffer, Convert.ToInt32(this.drpName.SelectedItem.Id), null, startTime, endTimeDataDate))
                 {
                     // データベースに作業時間重複する場合
                     string message = "データベースに時間の重複するデータが存在しています。\n\r時間を変更してください。";
@@ -784,16 +780,16 @@ namespace DailyReportRegister
                     return;
                 }
 
-                DailyReportRegister.Check.Check.DATA_CHECK_ENUM SeldatroDATA_CHECK_ENUM;
-                SeldatroDATA_CHECK_ENUM = DailyReportRegister.Check.Check.checkDatasForDateAsNull(this.dgvControl.DeleteBuffer, datas, this.gridDatas);
-                if (SeldatroDATA_CHECK_ENUM == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.END_DATE_ERROE)
+                DailyReportRegister.Check.Check.DATA_CHECK_ENUM checkResult;
+                checkResult = DailyReportRegister.Check.Check.checkDatasForDateAsNull(this.dgvControl.DeleteBuffer, datas, this.gridDatas);
+                if (checkResult == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.END_DATE_ERROE)
                 {
                     // 終了時刻が未入力の場合
                     message = "終了時刻が入力されていません。\r\n終了時刻を入力してください";
                     MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                else if (SeldatroDATA_CHECK_ENUM == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.START_DATE_ERROE)
+                else if (checkResult == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.START_DATE_ERROE)
                 {
                     // 開始時刻が未入力の場合
                     message = "開始時刻が入力されていません。\r\n開始時刻を入力してください";
@@ -803,14 +799,14 @@ namespace DailyReportRegister
 
 
                 // データベースとデータがShare、ｍｉｓｓ　チェック
-                SeldatroDATA_CHECK_ENUM = DailyReportRegister.Check.Check.checkOrderShareMiss(this.dgvControl.DeleteBuffer, datas, this.gridDatas);
-                if (SeldatroDATA_CHECK_ENUM == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.END_DATE_ERROE)
+                checkResult = DailyReportRegister.Check.Check.checkOrderShareMiss(this.dgvControl.DeleteBuffer, datas, this.gridDatas);
+                if (checkResult == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.END_DATE_ERROE)
                 {
                     message = "日報データ内にshare若しくはmissのデータが含まれている為、登録を完了できません。";
                     MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                else if (SeldatroDATA_CHECK_ENUM == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.START_DATE_ERROE)
+                else if (checkResult == DailyReportRegister.Check.Check.DATA_CHECK_ENUM.START_DATE_ERROE)
                 {
                     message = "日報データ内にshare若しくはmissのデータが含まれている為、登録を完了できません。";
                     MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -824,8 +820,7 @@ namespace DailyReportRegister
                 if (!DailyReportRegister.Check.Check.CheckDataForMissingDate(Convert.ToInt32(this.drpName.SelectedItem.Id), datas, this.systemData, this.dgvControl.DeleteBuffer, this.gridDatas, ref dataString))
                 {
                     message = string.Format("以下のデータを確認してください。\r\n\r\n{0}", dataString);
-                    DialogResult dlg;
-                    dlg = MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     txt_Err.Visible = true;
                     txt_Err.BackColor = this.txt_Err.BackColor;
@@ -988,10 +983,10 @@ namespace DailyReportRegister
                 this.drpWorkDetail.ItemSelect(null);
 
           
-                string judment_flg = DailyReportRegister.Check.Check.GetJudgmentDivision(ProductionID, WorkID);
+                string judgmentDivision = DailyReportRegister.Check.Check.GetJudgmentDivision(ProductionID, WorkID);
 
                 //非表示
-                if ("0".Equals(judment_flg))
+                if ("0".Equals(judgmentDivision))
                 {
                     this.drpWorkIndicationNo.Enabled = false;
                     this.drpWorkIndicationNo.Clear();
@@ -1002,7 +997,7 @@ namespace DailyReportRegister
                     this.drpVisitRank.ItemSelect(null);
                 }
                 // 作業指示書は必須
-                else if ("1".Equals(judment_flg))
+                else if ("1".Equals(judgmentDivision))
                 {
                     this.drpWorkIndicationNo.Enabled = true;
                     this.drpWorkIndicationNo.Clear();
@@ -1014,7 +1009,7 @@ namespace DailyReportRegister
                     this.drpVisitRank.ItemSelect(null);
                 }
                 //訪問ランクは必須
-                else if ("2".Equals(judment_flg))
+                else if ("2".Equals(judgmentDivision))
                 {
                     this.drpWorkIndicationNo.Enabled = false;
                     this.drpWorkIndicationNo.Clear();
