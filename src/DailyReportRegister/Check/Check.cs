@@ -67,8 +67,6 @@ namespace DailyReportRegister.Check
         {
             try
             {
-                int recCount = grid.ColumnCount;
-
                 for (int row = 0 ; row < Datas.Count ; row++)
                 {
                     var checkData = Datas[row];
@@ -333,7 +331,6 @@ namespace DailyReportRegister.Check
         {
             try
             {
-                int recCount = grid.ColumnCount;
                 for( int row = 0 ; row < Datas.Count ; row++)
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
@@ -611,7 +608,6 @@ namespace DailyReportRegister.Check
             {
                 DateTime? startDateMin = null;
                 DateTime? endDateMax = null;
-                int staffIDFix = staffID;
                 // データが１個も存在しない場合は、チェックする必要がないと判断しtrueを返す
                 if (Datas.Count == 0) return true;
                 for (int row = 0; row < Datas.Count; row++)

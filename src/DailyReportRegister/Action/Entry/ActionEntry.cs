@@ -26,37 +26,37 @@ namespace DailyReportRegister.Action.Entry
                 List<工数詳細マスターTableDataSetType> manDayDetailed = new List<工数詳細マスターTableDataSetType>();//本日、作成された工数詳細を保持しておく
                 List<工数詳細マスターTableDataSetType> deletManDayDetailed = new List<工数詳細マスターTableDataSetType>();//日帰りをした人のデータを保持しておく
 
-                int startTime = Convert.ToInt32(string.Format("{0}{1}", systemData.日付変更時刻[0], systemData.日付変更時刻[1]));
-                int endTime = Convert.ToInt32(string.Format("{0}{1}", systemData.日付変更時刻[2], systemData.日付変更時刻[3]));
+                int changeHour = Convert.ToInt32(string.Format("{0}{1}", systemData.日付変更時刻[0], systemData.日付変更時刻[1]));
+                int changeMinute = Convert.ToInt32(string.Format("{0}{1}", systemData.日付変更時刻[2], systemData.日付変更時刻[3]));
 
                 //工数マスタの工数ID 取得
-                CommonProcessLib.DirectDbAccess.process.DbAccesser BussinessDataAccesser = new CommonProcessLib.DirectDbAccess.process.DbAccesser();
+                CommonProcessLib.DirectDbAccess.process.DbAccesser dbAccesser = new CommonProcessLib.DirectDbAccess.process.DbAccesser();
                 int manDayManID = 0;
-                List<List<object>> result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 工数マスター");
+                List<List<object>> result = dbAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 工数マスター");
                 List<object> results = result[0];
                 if (!int.TryParse(results[0].ToString(), out manDayManID))
                     throw new Exception("工程ID の取得に失敗しました");
 
                 int manDayDetailedID = 0;
-                result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数詳細id), 0) FROM 工数詳細マスター");
+                result = dbAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数詳細id), 0) FROM 工数詳細マスター");
                 results = result[0];
-                int manSubDayDetaledID = 0;
-                if (!int.TryParse(results[0].ToString(), out manSubDayDetaledID))
+                int maxManDayDetailedID = 0;
+                if (!int.TryParse(results[0].ToString(), out maxManDayDetailedID))
                     throw new Exception("工数詳細マスターの工程詳細ID の取得に失敗しました");
 
-                result = BussinessDataAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 日報データテーブル");
+                result = dbAccesser.SelectDataForTransaction("SELECT COALESCE(MAX(工数id), 0) FROM 日報データテーブル");
                 results = result[0];
-                int manNipouDayDetaledID = 0;
-                if (!int.TryParse(results[0].ToString(), out manNipouDayDetaledID))
+                int maxDailyReportID = 0;
+                if (!int.TryParse(results[0].ToString(), out maxDailyReportID))
                     throw new Exception("日報データテーブルの工程ID の取得に失敗しました");
 
-                if (!(manSubDayDetaledID <= manNipouDayDetaledID))
+                if (!(maxManDayDetailedID <= maxDailyReportID))
                 {
-                    manDayDetailedID = manSubDayDetaledID;
+                    manDayDetailedID = maxManDayDetailedID;
                 }
                 else
                 {
-                    manDayDetailedID = manNipouDayDetaledID;
+                    manDayDetailedID = maxDailyReportID;
                 }
 
                 int i = 0;
@@ -89,7 +89,7 @@ namespace DailyReportRegister.Action.Entry
                     //本日作成工程に存在しない場合
                     if (!isManDayDatasSelect)
                     {
-                        DateTime target = GetBusinessData(Data.開始時刻.Value, startTime, endTime);
+                        DateTime target = GetBusinessDate(Data.開始時刻.Value, changeHour, changeMinute);
                         if (Data.開始時刻.Value >= target.Date && Data.終了時刻.Value < target)
                         {
                             selectDate = Data.開始時刻.Value.AddDays(-1);
@@ -151,9 +151,9 @@ namespace DailyReportRegister.Action.Entry
                         manDayDetailData.終了時間 = Data.終了時刻;
 
                         //日付切り替え時刻と日にちの比較
-                        manDayDetailData = CheckDataForBusinessTime(manDayDetailData, Data, ref manDayDatas, ref manDayManID, inputStaffID, startTime, endTime);
+                        manDayDetailData = CheckDataForBusinessTime(manDayDetailData, Data, ref manDayDatas, ref manDayManID, inputStaffID, changeHour, changeMinute);
 
-                        DateTime businessDate = GetBusinessData(Data.開始時刻.Value, startTime, endTime);
+                        DateTime businessDate = GetBusinessDate(Data.開始時刻.Value, changeHour, changeMinute);
                         //比較 終わり
 
                         if (Data.開始時刻.Value >= businessDate.Date && Data.終了時刻.Value < businessDate)
@@ -287,7 +287,7 @@ namespace DailyReportRegister.Action.Entry
                         manDayDetailData2.終了時間 = Data.終了時刻;
 
 
-                        DateTime businessDate = GetBusinessData(Data.開始時刻.Value, startTime, endTime);
+                        DateTime businessDate = GetBusinessDate(Data.開始時刻.Value, changeHour, changeMinute);
                         if (Data.開始時刻.Value >= businessDate.Date && Data.終了時刻.Value < businessDate)
                         {
                             manDayDetailData2.開始時間 = manDayDetailData2.開始時間.Value.AddDays(-1);
@@ -304,7 +304,7 @@ namespace DailyReportRegister.Action.Entry
                             manDayDetailData2.Plus調整時間 = (new DateTime(manDayDetailData2.開始時間.Value.Year, manDayDetailData2.開始時間.Value.Month, manDayDetailData2.開始時間.Value.Day, 0, 0, 0));
 
                         //日付切り替え時刻と日にちの比較
-                        manDayDetailData2 = CheckDataForBusinessTime(manDayDetailData2, Data, ref manDayDatas, ref manDayManID, inputStaffID, startTime, endTime);
+                        manDayDetailData2 = CheckDataForBusinessTime(manDayDetailData2, Data, ref manDayDatas, ref manDayManID, inputStaffID, changeHour, changeMinute);
                         //比較 終わり
 
 
@@ -600,7 +600,7 @@ namespace DailyReportRegister.Action.Entry
         }
 
 
-        private static DateTime GetBusinessData(DateTime target, int Hour, int Minute)
+        private static DateTime GetBusinessDate(DateTime target, int Hour, int Minute)
         {
             try
             {
@@ -619,7 +619,7 @@ namespace DailyReportRegister.Action.Entry
         {
             try
             {
-                DateTime businessDate = GetBusinessData(target.開始時間.Value, Hour, Minute);
+                DateTime businessDate = GetBusinessDate(target.開始時間.Value, Hour, Minute);
                 DateTime date;
                 工数マスターTableDataSetType data;
 
@@ -690,20 +690,20 @@ namespace DailyReportRegister.Action.Entry
                 foreach (var item in deleteBuffer)
                 {
                     
-                    日報データテーブルTableAccessor deletNipouData = new 日報データテーブルTableAccessor(Globals.Accessor.Db.PostgreSQL);
+                    日報データテーブルTableAccessor nipouAccesser = new 日報データテーブルTableAccessor(Globals.Accessor.Db.PostgreSQL);
                     //日報データ削除 この日付に該当する日報データを削除する
 
-                    bool result = deletNipouData.SelectByKey(item);
+                    bool result = nipouAccesser.SelectByKey(item);
 
                     if (!result)
                         throw new Exception("日報データの取得に失敗しました");
 
-                    if (deletNipouData.getData().Count == 0)
+                    if (nipouAccesser.getData().Count == 0)
                         continue;
 
-                    日報データテーブルTableDataSetType nipoutTable = deletNipouData.getData(0);
+                    日報データテーブルTableDataSetType nipoutTable = nipouAccesser.getData(0);
 
-                    int deleteResult = deletNipouData.DeleteByKey(item);
+                    int deleteResult = nipouAccesser.DeleteByKey(item);
 
                     工数詳細マスターTableAccessor manHourAccesser = new 工数詳細マスターTableAccessor(Globals.Accessor.Db.PostgreSQL);
                     if (manHourAccesser.SelectByKey(item))
@@ -769,9 +769,9 @@ namespace DailyReportRegister.Action.Entry
                         string massage = string.Format("既に登録されている作業時間が含まれています。{0}作業時間を修正してください", "\r\n");
                         throw new Exception(massage);
                     }
-                    日報データテーブルTableAccessor deletNipouData = new 日報データテーブルTableAccessor(Globals.Accessor.Db.PostgreSQL);
+                    日報データテーブルTableAccessor nipouAccesser = new 日報データテーブルTableAccessor(Globals.Accessor.Db.PostgreSQL);
 
-                    var deleteRecodeCount = deletNipouData.DeleteByKey(item.工数ID.Value);
+                    var deleteRecodeCount = nipouAccesser.DeleteByKey(item.工数ID.Value);
 
                     if (deleteRecodeCount == -1)
                     {
@@ -781,7 +781,7 @@ namespace DailyReportRegister.Action.Entry
                         throw new Exception(massage);
                     }
 
-                    var insertRedcodCount = deletNipouData.Insert(item);
+                    var insertRedcodCount = nipouAccesser.Insert(item);
 
                     if (insertRedcodCount != 1)
                     {
