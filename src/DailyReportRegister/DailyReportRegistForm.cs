@@ -17,6 +17,7 @@ using CommonProcessLib.CustomControl.DataGridViewMaskedTextBox;
 
 using DailyReportRegister.Control;
 using DailyReportRegister.Action.Entry;
+using DailyReportRegister.Static;
 using CommonClassLib.Types.Db;
 using CommonClassLib.Types.Db.DataAccess;
 
@@ -180,11 +181,11 @@ namespace DailyReportRegister
         private void CreateDataGridViewControlData()
         {
             List<DataGridViewControlData> list = new List<DataGridViewControlData>();
-            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetProductionData(), 0, true));
-            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkData(), 1, false));
-            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkDetailData(), 2, false));
-            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkIndicationNoData(), 3, false));
-            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetVisitRankData(), 4, false));
+            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetProductionData(), StaticClass.IDX_工程ID, true));
+            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkData(), StaticClass.IDX_作業ID, false));
+            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkDetailData(), StaticClass.IDX_作業詳細ID, false));
+            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetWorkIndicationNoData(), StaticClass.IDX_作業指示書No, false));
+            list.Add(new DataGridViewControlData(DailyReportRegister.Data.GetDataCells.GetVisitRankData(), StaticClass.IDX_訪問ランクID, false));
 
             this.dgvControl = new DailyReportDataGridViewControl(this.gridDatas, true, list, this.dgvRowsHeaderMenu);
         }
@@ -409,27 +410,27 @@ namespace DailyReportRegister
             {
                 foreach (日報データテーブルTableDataSetType setDatDataSetType in DailyReportDatas)
                 {
-                    object[] objRow = new object[8];
-                    objRow[0] = setDatDataSetType.工程ID;
-                    objRow[1] = setDatDataSetType.作業ID;
+                    object[] objRow = new object[StaticClass.COLS_MAX];
+                    objRow[StaticClass.IDX_工程ID] = setDatDataSetType.工程ID;
+                    objRow[StaticClass.IDX_作業ID] = setDatDataSetType.作業ID;
                     // データ作業詳細IDがNullじゃないかどうか
                     if (setDatDataSetType.作業詳細ID != null)
                     {
-                        objRow[2] = setDatDataSetType.作業詳細ID;
+                        objRow[StaticClass.IDX_作業詳細ID] = setDatDataSetType.作業詳細ID;
                     }
 
-                    objRow[3] = setDatDataSetType.作業指示書No;
+                    objRow[StaticClass.IDX_作業指示書No] = setDatDataSetType.作業指示書No;
 
                     // 訪問ランクIDがNullじゃないかを判断
                     if (setDatDataSetType.訪問ランクID != null)
                     {
-                        objRow[4] = Convert.ToInt32(setDatDataSetType.訪問ランクID);   // 訪問ランク
+                        objRow[StaticClass.IDX_訪問ランクID] = Convert.ToInt32(setDatDataSetType.訪問ランクID);   // 訪問ランク
                     }
                     
                     // 開始時刻がNullじゃないかを判断
                     if (setDatDataSetType.開始時刻 != null)
                     {
-                         objRow[5] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, setDatDataSetType.開始時刻.Value.Year,
+                         objRow[StaticClass.IDX_開始時刻] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, setDatDataSetType.開始時刻.Value.Year,
                                                                                          setDatDataSetType.開始時刻.Value.Month,
                                                                                          setDatDataSetType.開始時刻.Value.Day,
                                                                                          setDatDataSetType.開始時刻.Value.Hour,
@@ -439,7 +440,7 @@ namespace DailyReportRegister
                     // 終了時刻がNullじゃないかを判断
                     if (setDatDataSetType.終了時刻 != null)
                     {
-                        objRow[6] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, setDatDataSetType.終了時刻.Value.Year,
+                        objRow[StaticClass.IDX_終了時刻] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, setDatDataSetType.終了時刻.Value.Year,
                                                                                          setDatDataSetType.終了時刻.Value.Month,
                                                                                          setDatDataSetType.終了時刻.Value.Day,
                                                                                          setDatDataSetType.終了時刻.Value.Hour,
@@ -467,7 +468,7 @@ namespace DailyReportRegister
                         NextDayFlag = false;
                     }
 
-                    objRow[7] = setDatDataSetType.工数ID.Value.ToString();
+                    objRow[StaticClass.IDX_工数ID] = setDatDataSetType.工数ID.Value.ToString();
                     
                     this.dgvControl.Add(objRow, NextDayFlag);
                 }
@@ -626,67 +627,67 @@ namespace DailyReportRegister
                 #endregion
 
                 #region 入力値をデータグリッドビュー用のテンプレートにセットして行追加
-                object[] tmpTemplate = new object[8];
+                object[] tmpTemplate = new object[StaticClass.COLS_MAX];
 
                 // 工程ID
                 if ((this.drpProduction.SelectedItem != null) && (!string.IsNullOrEmpty(this.drpProduction.SelectedItem.Id)))
                 {
-                    tmpTemplate[0] = int.Parse(this.drpProduction.SelectedItem.Id);
+                    tmpTemplate[StaticClass.IDX_工程ID] = int.Parse(this.drpProduction.SelectedItem.Id);
                 }
                 else
                 {
-                    tmpTemplate[0] = null;
+                    tmpTemplate[StaticClass.IDX_工程ID] = null;
                 }
 
                 // 作業ID
                 if ((this.drpWork.SelectedItem != null) && (!string.IsNullOrEmpty(this.drpWork.SelectedItem.Id)))
                 {
-                    tmpTemplate[1] = int.Parse(this.drpWork.SelectedItem.Id);
+                    tmpTemplate[StaticClass.IDX_作業ID] = int.Parse(this.drpWork.SelectedItem.Id);
                 }
                 else
                 {
-                    tmpTemplate[1] = null;
+                    tmpTemplate[StaticClass.IDX_作業ID] = null;
                 }
 
                 // 作業詳細ID
                 if ((this.drpWorkDetail.SelectedItem != null) && (!string.IsNullOrEmpty(this.drpWorkDetail.SelectedItem.Id)))
                 {
-                    tmpTemplate[2] = int.Parse(this.drpWorkDetail.SelectedItem.Id);
+                    tmpTemplate[StaticClass.IDX_作業詳細ID] = int.Parse(this.drpWorkDetail.SelectedItem.Id);
                 }
                 else
                 {
-                    tmpTemplate[2] = null;
+                    tmpTemplate[StaticClass.IDX_作業詳細ID] = null;
                 }
 
                 // 作業指示書No
-                tmpTemplate[3] = this.drpWorkIndicationNo.Text;
+                tmpTemplate[StaticClass.IDX_作業指示書No] = this.drpWorkIndicationNo.Text;
 
                 // 訪問ランク
                 if ((this.drpVisitRank.SelectedItem != null) && (!string.IsNullOrEmpty(this.drpVisitRank.SelectedItem.Id)))
                 {
-                    tmpTemplate[4] = int.Parse(this.drpVisitRank.SelectedItem.Id);
+                    tmpTemplate[StaticClass.IDX_訪問ランクID] = int.Parse(this.drpVisitRank.SelectedItem.Id);
                 }
                 else
                 {
-                    tmpTemplate[4] = null;
+                    tmpTemplate[StaticClass.IDX_訪問ランクID] = null;
                 }
 
                 // 開始日時（関数格納
-                tmpTemplate[5] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, startTime.Year,
+                tmpTemplate[StaticClass.IDX_開始時刻] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, startTime.Year,
                                                                                      startTime.Month,
                                                                                      startTime.Day,
                                                                                      startTime.Hour,
                                                                                      startTime.Minute);
 
                 // 終了日時（関数格納
-                tmpTemplate[6] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, endTimeDataDate.Year,
+                tmpTemplate[StaticClass.IDX_終了時刻] = string.Format(DailyReportRegistForm.DATETIME_FORMAT, endTimeDataDate.Year,
                                                                                       endTimeDataDate.Month,
                                                                                       endTimeDataDate.Day,
                                                                                       endTimeDataDate.Hour,
                                                                                       endTimeDataDate.Minute);
 
                 // 工数ID（NULL格納）
-                tmpTemplate[7] = null;
+                tmpTemplate[StaticClass.IDX_工数ID] = null;
                 #endregion
 
                 // Selectプロパティをすべてfalse
@@ -757,7 +758,7 @@ namespace DailyReportRegister
                 foreach (DataGridViewRow dgvr in this.gridDatas.Rows)
                 {
                     // 削除された行かどうかはフラグで判断している
-                    if (Convert.ToInt32(dgvr.Cells[8].Value) == 1)
+                    if (Convert.ToInt32(dgvr.Cells[StaticClass.IDX_削除フラグ].Value) == 1)
                     {
                         // 削除行だった場合
                     }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CommonProcessLib.Control.Data;
 
 using DailyReportRegister.Data;
+using DailyReportRegister.Static;
 using DailyReportRegister.Types;
 
 namespace DailyReportRegister
@@ -34,10 +35,10 @@ namespace DailyReportRegister
             this.InitializeComponent();
 
             this.row = row;
-            this.startDate = DateTime.Parse(row[5].value);
-            this.endDate = DateTime.Parse(row[6].value);
+            this.startDate = DateTime.Parse(row[StaticClass.IDX_開始時刻].value);
+            this.endDate = DateTime.Parse(row[StaticClass.IDX_終了時刻].value);
 
-            this.lblWorkIndicationNoValue.Text = row[3].value;
+            this.lblWorkIndicationNoValue.Text = row[StaticClass.IDX_作業指示書No].value;
             this.lblPeriodValue.Text = string.Format("{0} ～ {1}", this.startDate.ToString(DATETIME_FORMAT), this.endDate.ToString(DATETIME_FORMAT));
             this.drpWorkIndicationNo.Items.AddRange(DailyReportRegister.Data.GetDataCells.GetWorkIndicationNoDataForList().ToArray());
         }
@@ -98,11 +99,11 @@ namespace DailyReportRegister
                 DateTime end = start.AddMinutes(item.Allocation);
 
                 SelectSpritBuffer buffer = new SelectSpritBuffer();
-                buffer.Production = ToID(this.row[0]);
-                buffer.Work = ToID(this.row[1]);
-                buffer.WorkDetail = ToID(this.row[2]);
+                buffer.Production = ToID(this.row[StaticClass.IDX_工程ID]);
+                buffer.Work = ToID(this.row[StaticClass.IDX_作業ID]);
+                buffer.WorkDetail = ToID(this.row[StaticClass.IDX_作業詳細ID]);
                 buffer.WorkIndicationNo = item.workIndicationNo;
-                buffer.Rank = ToID(this.row[4]);
+                buffer.Rank = ToID(this.row[StaticClass.IDX_訪問ランクID]);
                 buffer.StartDate = start.ToString(DATETIME_FORMAT);
                 buffer.EndDate = end.ToString(DATETIME_FORMAT);
                 buffer.Allocation = item.Allocation;

@@ -73,7 +73,7 @@ namespace DailyReportRegister.Check
                     // 開始時間、終了時間が設定されていない場合は、処理を行わない
                     if (checkData.開始時刻 == null || checkData.終了時刻 == null) continue; 
                     // 削除フラグがたっているときはスルー
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                     // 重複ｸﾞﾘｯﾄﾞ内の日付確認
                     // 重複データの日付確認
@@ -82,7 +82,7 @@ namespace DailyReportRegister.Check
                         //同じ行の場合はスルーする
                         if (row == data) continue;
                         // 削除フラグがたっているときはスルー
-                        if (Convert.ToInt32(grid.Rows[data].Cells[8].Value) == 1) continue;
+                        if (Convert.ToInt32(grid.Rows[data].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                         // チェック対象
                         var otherData = Datas[data];
@@ -246,7 +246,7 @@ namespace DailyReportRegister.Check
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
                     // 工数作成して、保存しないときは、データが入らないのでチェックしない。
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                     // グリッドの開始時刻と終了時刻にちゃんとした値が設定されているか確認している。
                     // nullの場合は、ＤＢを検索させないためにエラーで処理を終えている。
@@ -291,7 +291,7 @@ namespace DailyReportRegister.Check
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
                     // 工数作成して、保存しないときは、データが入らないのでチェックしない。
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                     string workIndicationNo = gridData.作業指示書No;
 
@@ -335,7 +335,7 @@ namespace DailyReportRegister.Check
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
                     // 工数削除で削除フラグが立っている場合は、チェックを行わない
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
                     
                     bool canSave = checkDateForDB2(Datas, deleteBuffer, staffId, gridData.工数ID, gridData.開始時刻.Value, gridData.終了時刻.Value);
                     if (!canSave)
@@ -375,7 +375,7 @@ namespace DailyReportRegister.Check
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
                     // 工数削除で削除フラグが立っている場合は、チェックを行わない
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                 }
                 return true;
@@ -614,7 +614,7 @@ namespace DailyReportRegister.Check
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
                     // 削除フラグがたっているときはスルー
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                     if (startDateMin == null)
                     {
@@ -663,7 +663,7 @@ namespace DailyReportRegister.Check
                 for (int row = 0; row < Datas.Count; row++)
                 {
                     日報データテーブルTableDataSetType gridData = Datas[row];
-                    if (Convert.ToInt32(grid.Rows[row].Cells[8].Value) == 1) continue;
+                    if (Convert.ToInt32(grid.Rows[row].Cells[StaticClass.IDX_削除フラグ].Value) == 1) continue;
 
                     if (!dbDataList.ContainsKey(gridData.開始時刻.Value))
                     {

@@ -15,6 +15,7 @@ using CommonProcessLib.CustomControl.DataGridViewMaskedTextBox;
 using CommonControlsLib.Controls;
 
 using DailyReportRegister.Check;
+using DailyReportRegister.Static;
 using System.Diagnostics;
 
 namespace DailyReportRegister.Control
@@ -105,9 +106,9 @@ namespace DailyReportRegister.Control
 
                     Debug.Write(selectRow.Index + Environment.NewLine);
 
-                    string instructionNo = Convert.ToString(selectRow.Cells[3].Value);
-                    string endTime = Convert.ToString(selectRow.Cells[6].Value);
-                    int deleteDivision = Convert.ToInt32(selectRow.Cells[8].Value);
+                    string instructionNo = Convert.ToString(selectRow.Cells[StaticClass.IDX_作業指示書No].Value);
+                    string endTime = Convert.ToString(selectRow.Cells[StaticClass.IDX_終了時刻].Value);
+                    int deleteDivision = Convert.ToInt32(selectRow.Cells[StaticClass.IDX_削除フラグ].Value);
 
                     if (instructionNo != "" && endTime != "" && deleteDivision == 0)
                     {                        
@@ -170,23 +171,23 @@ namespace DailyReportRegister.Control
                     foreach (Types.SelectSpritBuffer buffer in spritForm.SpritData.Values)
                     {
 
-                        object[] insertData = new object[8];
+                        object[] insertData = new object[StaticClass.COLS_MAX];
 
                         if (buffer.Production.HasValue)
                         {
-                            insertData[0] = buffer.Production.Value;
+                            insertData[StaticClass.IDX_工程ID] = buffer.Production.Value;
                         }
                         if (buffer.Work.HasValue)
                         {
-                            insertData[1] = buffer.Work.Value;
+                            insertData[StaticClass.IDX_作業ID] = buffer.Work.Value;
                         }
                         if (buffer.WorkDetail.HasValue)
                         {
-                            insertData[2] = buffer.WorkDetail.Value;
+                            insertData[StaticClass.IDX_作業詳細ID] = buffer.WorkDetail.Value;
                         }
 
                         DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)
-                            target.Rows[target.CurrentCell.RowIndex].Cells[3];
+                            target.Rows[target.CurrentCell.RowIndex].Cells[StaticClass.IDX_作業指示書No];
                         //リストから検索した物を格納する。
                         object cellFind = null;
                         //検索対象
@@ -217,15 +218,15 @@ namespace DailyReportRegister.Control
                             }
                         }
 
-                        insertData[3] = cellFind;
+                        insertData[StaticClass.IDX_作業指示書No] = cellFind;
 
                         if (buffer.Rank.HasValue)
                         {
-                            insertData[4] = buffer.Rank.Value;
+                            insertData[StaticClass.IDX_訪問ランクID] = buffer.Rank.Value;
                         }
 
-                        insertData[5] = buffer.StartDate;
-                        insertData[6] = buffer.EndDate;
+                        insertData[StaticClass.IDX_開始時刻] = buffer.StartDate;
+                        insertData[StaticClass.IDX_終了時刻] = buffer.EndDate;
 
                         Insert(target.CurrentCell.RowIndex + Idx, insertData);
 
@@ -275,7 +276,7 @@ namespace DailyReportRegister.Control
                 for (int idx = RowCount; idx < target.RowCount; idx++)
                 {
                     target.Rows[idx].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
-                    target.Rows[idx].Cells[7].Value = null;
+                    target.Rows[idx].Cells[StaticClass.IDX_工数ID].Value = null;
                 }
             }
             catch (Exception eEx)
@@ -355,9 +356,9 @@ namespace DailyReportRegister.Control
             try
             {
                 Debug.Write(e.Row.Index + "\r\n");
-                if (e.Row.Cells[7].Value != null)
+                if (e.Row.Cells[StaticClass.IDX_工数ID].Value != null)
                 {
-                    deleteBuffer.Add(System.Convert.ToInt32(e.Row.Cells[7].Value));
+                    deleteBuffer.Add(System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_工数ID].Value));
                 }
             }
             catch (Exception eEx)
@@ -371,34 +372,34 @@ namespace DailyReportRegister.Control
             try
             {                
                 Debug.Write(e.Row.Index + "\r\n");
-                int deleteFlag = System.Convert.ToInt32(e.Row.Cells[8].Value);
+                int deleteFlag = System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_削除フラグ].Value);
                 if (deleteFlag == 1)
                 {
                     Debug.Write("TRUE\r\n");
 
-                    if (deleteBuffer.Contains(System.Convert.ToInt32(e.Row.Cells[7].Value)))
+                    if (deleteBuffer.Contains(System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_工数ID].Value)))
                     {
-                        int value = System.Convert.ToInt32(e.Row.Cells[7].Value);
+                        int value = System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_工数ID].Value);
                         deleteBuffer.Remove(value);
                     }
 
-                    e.Row.Cells[8].Value = 0;
+                    e.Row.Cells[StaticClass.IDX_削除フラグ].Value = 0;
                     e.Row.DefaultCellStyle.BackColor = System.Drawing.Color.Empty;
                 }
                 else
                 {
-                    if (e.Row.Cells[7].Value != null)
+                    if (e.Row.Cells[StaticClass.IDX_工数ID].Value != null)
                     {
-                        if (!deleteBuffer.Contains(System.Convert.ToInt32(e.Row.Cells[7].Value)))
+                        if (!deleteBuffer.Contains(System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_工数ID].Value)))
                         {
-                            deleteBuffer.Add(System.Convert.ToInt32(e.Row.Cells[7].Value));
+                            deleteBuffer.Add(System.Convert.ToInt32(e.Row.Cells[StaticClass.IDX_工数ID].Value));
                         }
                     }
 
                     e.Row.DefaultCellStyle.BackColor = Static.StaticClass.DELETE_COLOR;
 
                     Debug.Write("FALSE\r\n");
-                    e.Row.Cells[8].Value = 1;
+                    e.Row.Cells[StaticClass.IDX_削除フラグ].Value = 1;
                 }
             }
             catch (Exception eEx)
@@ -432,12 +433,12 @@ namespace DailyReportRegister.Control
             {
                 int Idx = base.Add(addData);
 
-                CellValidatingObject = addData[3];
+                CellValidatingObject = addData[StaticClass.IDX_作業指示書No];
 
-                target.Rows[target.Rows.Count - 1].Cells[3].Value = CellValidatingObject;
+                target.Rows[target.Rows.Count - 1].Cells[StaticClass.IDX_作業指示書No].Value = CellValidatingObject;
 
-                target.Rows[target.Rows.Count - 1].Cells[8].Value = 0;
-                target.Rows[target.Rows.Count - 1].Cells[9].Value = IsNextDay;
+                target.Rows[target.Rows.Count - 1].Cells[StaticClass.IDX_削除フラグ].Value = 0;
+                target.Rows[target.Rows.Count - 1].Cells[StaticClass.IDX_日跨ぎフラグ].Value = IsNextDay;
 
                 target.Rows[target.Rows.Count - 1].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
 
@@ -458,11 +459,11 @@ namespace DailyReportRegister.Control
                 //追加された日報データリストを取得する
                 foreach (DataGridViewRow addRow in target.Rows)
                 {
-                    int deleteFlag = Convert.ToInt32(addRow.Cells[8].Value);
+                    int deleteFlag = Convert.ToInt32(addRow.Cells[StaticClass.IDX_削除フラグ].Value);
                     if (deleteFlag == 0)
                     {                      
 
-                        bool IsNextDay = Convert.ToBoolean(addRow.Cells[9].Value);
+                        bool IsNextDay = Convert.ToBoolean(addRow.Cells[StaticClass.IDX_日跨ぎフラグ].Value);
 
                         ret.Add(IsNextDay);
                     }
@@ -487,7 +488,7 @@ namespace DailyReportRegister.Control
                 if (e.Control is DataGridViewComboBoxEditingControl)
                 {
                     DataGridView targetGridView = (DataGridView)sender;
-                    if (targetGridView.CurrentCell.OwningColumn.Name.Equals(targetGridView.Columns[3].Name))
+                    if (targetGridView.CurrentCell.OwningColumn.Name.Equals(targetGridView.Columns[StaticClass.IDX_作業指示書No].Name))
                     {
                         //ドロップダウンとコンボボックスを表示する
                         DataGridViewComboBoxEditingControl ctrl = (DataGridViewComboBoxEditingControl)e.Control;
@@ -532,15 +533,15 @@ namespace DailyReportRegister.Control
         {
             try
             {
-                if (ColIndex == 0)
+                if (ColIndex == StaticClass.IDX_工程ID)
                 {
-                    DataGridViewComboBoxCell koteiCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[0];
-                    DataGridViewComboBoxCell sagyoCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[1];
+                    DataGridViewComboBoxCell koteiCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[StaticClass.IDX_工程ID];
+                    DataGridViewComboBoxCell sagyoCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[StaticClass.IDX_作業ID];
 
                     //作業内容をクリアする
-                    DeleteComboBoxCell(RowIndex, 1);
+                    DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業ID);
                     sagyoCell.Value = null;
-                    SetComboBoxCellAuto(RowIndex, 1);
+                    SetComboBoxCellAuto(RowIndex, StaticClass.IDX_作業ID);
 
                     //工程にあわせて作業内容一覧を絞込む。
                     string koteiID = string.Empty;
@@ -562,22 +563,22 @@ namespace DailyReportRegister.Control
                     dt.DefaultView.RowFilter = string.Format("{0} = {1}", CommonClassLib.Types.Db.Tables.PostgreSQL.工程マスターTableFieldsType.工程ID.Name, koteiID);
 
                     //作業詳細をクリアする
-                    DeleteComboBoxCell(RowIndex, 2);
+                    DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業詳細ID);
 
-                    target.Rows[RowIndex].Cells[2].Value = null;
+                    target.Rows[RowIndex].Cells[StaticClass.IDX_作業詳細ID].Value = null;
 
                     CellValidatingObject = null;
 
                     //作業指示書Noをクリアする
-                    DeleteComboBoxCell(RowIndex, 3);
+                    DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業指示書No);
 
-                    target.Rows[RowIndex].Cells[3].Value = null;
+                    target.Rows[RowIndex].Cells[StaticClass.IDX_作業指示書No].Value = null;
 
                     //訪問ランクをクリアする
-                    DeleteComboBoxCell(RowIndex, 4);
-                    target.Rows[RowIndex].Cells[4].Value = null;
+                    DeleteComboBoxCell(RowIndex, StaticClass.IDX_訪問ランクID);
+                    target.Rows[RowIndex].Cells[StaticClass.IDX_訪問ランクID].Value = null;
                 }
-                else if (ColIndex == 1)
+                else if (ColIndex == StaticClass.IDX_作業ID)
                 {
                     string sagyoID = string.Empty;
                     if (sender.GetType().Equals(typeof(CustomDataGridView)))
@@ -596,16 +597,16 @@ namespace DailyReportRegister.Control
                         sagyoID = sagyou_DropDown.SelectedValue.ToString();
                     }
 
-                    DataGridViewComboBoxCell koteiCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[0];
+                    DataGridViewComboBoxCell koteiCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[StaticClass.IDX_工程ID];
 
                     if (string.IsNullOrEmpty(sagyoID)) return;
 
-                    DataGridViewComboBoxCell workCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[2];
+                    DataGridViewComboBoxCell workCell = (DataGridViewComboBoxCell)target.Rows[RowIndex].Cells[StaticClass.IDX_作業詳細ID];
 
                     //作業詳細が入力された状態で作業内容を変更してもコンボボックスが重複しないようにする
                     workCell.Value = null;
                     //作業詳細をコンボボックスモードにする
-                    SetComboBoxCellAuto(RowIndex, 2);
+                    SetComboBoxCellAuto(RowIndex, StaticClass.IDX_作業詳細ID);
 
                     DataTable dt = (DataTable)workCell.DataSource;
 
@@ -622,33 +623,33 @@ namespace DailyReportRegister.Control
                     {
                         CellValidatingObject = null;
                         //作業指示書Noと訪問ランクをクリアする
-                        DeleteComboBoxCell(RowIndex, 3);
+                        DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業指示書No);
 
-                        target.Rows[RowIndex].Cells[3].Value = null;
-                        DeleteComboBoxCell(RowIndex, 4);
-                        target.Rows[RowIndex].Cells[4].Value = null;
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_作業指示書No].Value = null;
+                        DeleteComboBoxCell(RowIndex, StaticClass.IDX_訪問ランクID);
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_訪問ランクID].Value = null;
                     }
                     else if ("1".Equals(judgmentDivision))
                     {
-                        DeleteComboBoxCell(RowIndex, 3);
+                        DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業指示書No);
                         CellValidatingObject = null;
                         CellValidatingObject = string.Empty;
-                        target.Rows[RowIndex].Cells[3].Value = null;
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_作業指示書No].Value = null;
 
-                        SetComboBoxCellAuto(RowIndex, 3);
+                        SetComboBoxCellAuto(RowIndex, StaticClass.IDX_作業指示書No);
 
-                        DeleteComboBoxCell(RowIndex, 4);
-                        target.Rows[RowIndex].Cells[4].Value = null;
+                        DeleteComboBoxCell(RowIndex, StaticClass.IDX_訪問ランクID);
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_訪問ランクID].Value = null;
                     }
                     else if ("2".Equals(judgmentDivision))
                     {
                         CellValidatingObject = null;
-                        DeleteComboBoxCell(RowIndex, 3);
+                        DeleteComboBoxCell(RowIndex, StaticClass.IDX_作業指示書No);
                         CellValidatingObject = string.Empty;
-                        target.Rows[RowIndex].Cells[3].Value = null;
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_作業指示書No].Value = null;
 
-                        SetComboBoxCellAuto(RowIndex, 4);
-                        target.Rows[RowIndex].Cells[4].Value = null;
+                        SetComboBoxCellAuto(RowIndex, StaticClass.IDX_訪問ランクID);
+                        target.Rows[RowIndex].Cells[StaticClass.IDX_訪問ランクID].Value = null;
                     }
                     else
                     {
@@ -671,8 +672,8 @@ namespace DailyReportRegister.Control
                 {
                     foreach (object[] clipData in copyBuffer)
                     {
-                        clipData[7] = null;
-                        clipData[8] = 0;
+                        clipData[StaticClass.IDX_工数ID] = null;
+                        clipData[StaticClass.IDX_削除フラグ] = 0;
                     }
                 }
 
@@ -692,13 +693,13 @@ namespace DailyReportRegister.Control
             {
                 switch (e.ColumnIndex)
                 {
-                    case 0:
+                    case StaticClass.IDX_工程ID:
                         break;
-                    case 1:
+                    case StaticClass.IDX_作業ID:
                         break;
-                    case 2:
+                    case StaticClass.IDX_作業詳細ID:
                         break;
-                    case 3:
+                    case StaticClass.IDX_作業指示書No:
                         DataGridView dgv = (DataGridView)sender;
                         DataGridViewComboBoxCell validationCell = (DataGridViewComboBoxCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
@@ -747,22 +748,22 @@ namespace DailyReportRegister.Control
                         target.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                         break;
-                    case 4:
+                    case StaticClass.IDX_訪問ランクID:
                         break;
-                    case 5:
+                    case StaticClass.IDX_開始時刻:
 
                         bool checkRet;
 
-                        checkRet = CheckDateTime(e.FormattedValue.ToString(), e.RowIndex, 6);
+                        checkRet = CheckDateTime(e.FormattedValue.ToString(), e.RowIndex, StaticClass.IDX_終了時刻);
 
                         if (!checkRet)
                         {
                             e.Cancel = true;
                         }
                         break;
-                    case 6:
+                    case StaticClass.IDX_終了時刻:
 
-                        checkRet = CheckDateTime(e.FormattedValue.ToString(), e.RowIndex, 5);
+                        checkRet = CheckDateTime(e.FormattedValue.ToString(), e.RowIndex, StaticClass.IDX_開始時刻);
 
                         if (!checkRet)
                         {
@@ -812,12 +813,12 @@ namespace DailyReportRegister.Control
                     DateTime startTime;
                     DateTime endTime;
 
-                    if (ColIndex == 6)
+                    if (ColIndex == StaticClass.IDX_終了時刻)
                     {
                         startTime = DateTime.Parse(FormattedValue);
                         endTime = DateTime.Parse(otherValue);
                     }
-                    else if (ColIndex == 5)
+                    else if (ColIndex == StaticClass.IDX_開始時刻)
                     {
                         startTime = DateTime.Parse(otherValue);
                         endTime = DateTime.Parse(FormattedValue);
@@ -858,7 +859,7 @@ namespace DailyReportRegister.Control
                 target.Rows[e.RowIndex].HeaderCell.ContextMenuStrip = dgvRowsHeaderMenu;
 
                 // 種別による文字色判定
-                string workIndicationNo = (string)target.Rows[e.RowIndex].Cells[3].Value;
+                string workIndicationNo = (string)target.Rows[e.RowIndex].Cells[StaticClass.IDX_作業指示書No].Value;
                 
                 if (workIndicationNo != string.Empty && workIndicationNo != null)
                 {
@@ -942,26 +943,26 @@ namespace DailyReportRegister.Control
                     object[] data = checkDatas[Idx];
 
                     //削除の場合は関係無し
-                    if (Convert.ToInt32(data[8]) == 1)
+                    if (Convert.ToInt32(data[StaticClass.IDX_削除フラグ]) == 1)
                     {
                         continue;
                     }
 
-                    if (data[0] == null)
+                    if (data[StaticClass.IDX_工程ID] == null)
                     {
                         AddErr = true;
                         eMessage = "工程が未入力です";
                     }
-                    else if (data[1] == null)
+                    else if (data[StaticClass.IDX_作業ID] == null)
                     {
                         AddErr = true;
                         eMessage = "作業が未入力です";
                     }
                     
-                    string judgmentDivision = Check.Check.GetJudgmentDivision(Convert.ToInt32(data[0]), Convert.ToInt32(data[1]));
+                    string judgmentDivision = Check.Check.GetJudgmentDivision(Convert.ToInt32(data[StaticClass.IDX_工程ID]), Convert.ToInt32(data[StaticClass.IDX_作業ID]));
                     if ("1".Equals(judgmentDivision))
                     {
-                        if (data[3] == null)
+                        if (data[StaticClass.IDX_作業指示書No] == null)
                         {
                             AddErr = true;
                             eMessage = "作業指示 No が未入力です";
@@ -969,7 +970,7 @@ namespace DailyReportRegister.Control
                     }
                     else if ("2".Equals(judgmentDivision))
                     {
-                        if (data[4] == null)
+                        if (data[StaticClass.IDX_訪問ランクID] == null)
                         {
                             AddErr = true;
                             eMessage = "訪問ランクが未入力です";
@@ -1003,25 +1004,25 @@ namespace DailyReportRegister.Control
                 日報データテーブルTableDataSetType retData = new 日報データテーブルTableDataSetType();
 
                 //工程
-                if (oriData[0] != null)
+                if (oriData[StaticClass.IDX_工程ID] != null)
                 {
-                    retData.工程ID = int.Parse(oriData[0].ToString());
+                    retData.工程ID = int.Parse(oriData[StaticClass.IDX_工程ID].ToString());
                 }
 
                 //作業
-                if (oriData[1] != null && !string.IsNullOrEmpty(oriData[1].ToString()))
+                if (oriData[StaticClass.IDX_作業ID] != null && !string.IsNullOrEmpty(oriData[StaticClass.IDX_作業ID].ToString()))
                 {
-                    retData.作業ID = int.Parse(oriData[1].ToString());
+                    retData.作業ID = int.Parse(oriData[StaticClass.IDX_作業ID].ToString());
                 }
 
                 //作業詳細
-                if (oriData[2] != null && !string.IsNullOrEmpty(oriData[2].ToString()))
+                if (oriData[StaticClass.IDX_作業詳細ID] != null && !string.IsNullOrEmpty(oriData[StaticClass.IDX_作業詳細ID].ToString()))
                 {
-                    if (Convert.ToInt32(oriData[2]) != int.MaxValue)
+                    if (Convert.ToInt32(oriData[StaticClass.IDX_作業詳細ID]) != int.MaxValue)
                     {
-                        if (oriData[2] != null)
+                        if (oriData[StaticClass.IDX_作業詳細ID] != null)
                         {
-                            retData.作業詳細ID = int.Parse(oriData[2].ToString());
+                            retData.作業詳細ID = int.Parse(oriData[StaticClass.IDX_作業詳細ID].ToString());
                         }
                         else
                         {
@@ -1040,9 +1041,9 @@ namespace DailyReportRegister.Control
 
 
                 //作業指示書No
-                if (oriData[3] != null && !string.IsNullOrEmpty(oriData[3].ToString()))
+                if (oriData[StaticClass.IDX_作業指示書No] != null && !string.IsNullOrEmpty(oriData[StaticClass.IDX_作業指示書No].ToString()))
                 {
-                    string buffer = oriData[3].ToString();
+                    string buffer = oriData[StaticClass.IDX_作業指示書No].ToString();
                     int endPoint = buffer.IndexOf("(");
                     buffer = buffer.Remove(endPoint);
                     retData.作業指示書No = buffer;
@@ -1053,9 +1054,9 @@ namespace DailyReportRegister.Control
                 }
 
                 //訪問ランク
-                if (oriData[4] != null)
+                if (oriData[StaticClass.IDX_訪問ランクID] != null)
                 {
-                    retData.訪問ランクID = oriData[4].ToString();
+                    retData.訪問ランクID = oriData[StaticClass.IDX_訪問ランクID].ToString();
                 }
                 else
                 {
@@ -1063,9 +1064,9 @@ namespace DailyReportRegister.Control
                 }
 
                 //開始時刻
-                if (oriData[5] != null)
+                if (oriData[StaticClass.IDX_開始時刻] != null)
                 {
-                    retData.開始時刻 = DateTime.Parse(oriData[5].ToString());
+                    retData.開始時刻 = DateTime.Parse(oriData[StaticClass.IDX_開始時刻].ToString());
                 }
                 else
                 {
@@ -1073,9 +1074,9 @@ namespace DailyReportRegister.Control
                 }
 
                 //終了時刻
-                if (oriData[6] != null)
+                if (oriData[StaticClass.IDX_終了時刻] != null)
                 {
-                    retData.終了時刻 = DateTime.Parse(oriData[6].ToString());
+                    retData.終了時刻 = DateTime.Parse(oriData[StaticClass.IDX_終了時刻].ToString());
                 }
                 else
                 {
@@ -1083,9 +1084,9 @@ namespace DailyReportRegister.Control
                 }
 
                 //工数ＩＤ
-                if (oriData[7] != null && !string.IsNullOrEmpty(oriData[7].ToString()))
+                if (oriData[StaticClass.IDX_工数ID] != null && !string.IsNullOrEmpty(oriData[StaticClass.IDX_工数ID].ToString()))
                 {
-                    retData.工数ID = int.Parse(oriData[7].ToString());
+                    retData.工数ID = int.Parse(oriData[StaticClass.IDX_工数ID].ToString());
                 }
 
                 return retData;
@@ -1113,51 +1114,51 @@ namespace DailyReportRegister.Control
                     object[] data = new object[dgvData.Length];
 
                     //工程
-                    if (dgvData[0] != null)
+                    if (dgvData[StaticClass.IDX_工程ID] != null)
                     {
-                        data[0] = dgvData[0].code;
+                        data[StaticClass.IDX_工程ID] = dgvData[StaticClass.IDX_工程ID].code;
                     }
 
                     //作業
-                    if (dgvData[1] != null)
+                    if (dgvData[StaticClass.IDX_作業ID] != null)
                     {
-                        data[1] = dgvData[1].code;
+                        data[StaticClass.IDX_作業ID] = dgvData[StaticClass.IDX_作業ID].code;
                     }
 
                     //作業詳細
-                    if (dgvData[2] != null)
+                    if (dgvData[StaticClass.IDX_作業詳細ID] != null)
                     {
-                        data[2] = dgvData[2].code;
+                        data[StaticClass.IDX_作業詳細ID] = dgvData[StaticClass.IDX_作業詳細ID].code;
                     }
 
                     //作業指示書No
-                    if (dgvData[3] != null)
+                    if (dgvData[StaticClass.IDX_作業指示書No] != null)
                     {
-                        data[3] = dgvData[3].value;
+                        data[StaticClass.IDX_作業指示書No] = dgvData[StaticClass.IDX_作業指示書No].value;
                     }
 
                     //訪問ランク
-                    if (dgvData[4] != null)
+                    if (dgvData[StaticClass.IDX_訪問ランクID] != null)
                     {
-                        data[4] = dgvData[4].code;
+                        data[StaticClass.IDX_訪問ランクID] = dgvData[StaticClass.IDX_訪問ランクID].code;
                     }
 
                     //開始時刻
-                    if (dgvData[5] != null)
+                    if (dgvData[StaticClass.IDX_開始時刻] != null)
                     {
-                        data[5] = dgvData[5].value;
+                        data[StaticClass.IDX_開始時刻] = dgvData[StaticClass.IDX_開始時刻].value;
                     }
 
                     //終了時刻
-                    if (dgvData[6] != null)
+                    if (dgvData[StaticClass.IDX_終了時刻] != null)
                     {
-                        data[6] = dgvData[6].value;
+                        data[StaticClass.IDX_終了時刻] = dgvData[StaticClass.IDX_終了時刻].value;
                     }
 
                     //工数ＩＤ
-                    if (dgvData[7] != null)
+                    if (dgvData[StaticClass.IDX_工数ID] != null)
                     {
-                        data[7] = dgvData[7].value;
+                        data[StaticClass.IDX_工数ID] = dgvData[StaticClass.IDX_工数ID].value;
                     }
 
                     Datas.Add(ConvertToObjectData(data));
@@ -1189,7 +1190,7 @@ namespace DailyReportRegister.Control
                     //削除日報データの場合、格納しない。
                     foreach (int deleteID in deleteBuffer)
                     {
-                        if (data[7] != null && deleteID == Convert.ToInt32(data[7]))
+                        if (data[StaticClass.IDX_工数ID] != null && deleteID == Convert.ToInt32(data[StaticClass.IDX_工数ID]))
                         {
                             IsDeleted = true;
                             break;
@@ -1201,8 +1202,8 @@ namespace DailyReportRegister.Control
                         continue;
                     }
 
-                    int deleteFlag = Convert.ToInt32(data[8]);
-                    if (data[7] == null && deleteFlag == 1)
+                    int deleteFlag = Convert.ToInt32(data[StaticClass.IDX_削除フラグ]);
+                    if (data[StaticClass.IDX_工数ID] == null && deleteFlag == 1)
                     {
                         //未登録のまま削除されている
                         continue;
